@@ -1,0 +1,22 @@
+using UnityEngine;
+using UnityEngine.Assertions;
+
+public class ApplePai : Item
+{
+    [SerializeField]
+    private WitchA witchA;
+
+    protected override void OnItemClicked()
+    {
+        ExUtils.DebugYellow(name + ": OnItemClicked");
+        HideAndGetItem();
+    }
+
+    public override void NextOwnAction()
+    {
+        ExUtils.DebugYellow(name + ": NextAction");
+        witchA.GameOverAction ();
+    }
+
+
+}

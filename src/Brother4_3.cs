@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Brother4_3 : Item
+{
+    
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+using DG.Tweening;
+
+public class LoveLetter4_5 : Item
+{
+}

@@ -1,0 +1,4 @@
+using UnityEngine;
+
+public class Macho4_3 : Item {
+}

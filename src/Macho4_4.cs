@@ -1,0 +1,87 @@
+using UnityEngine;
+
+public class Macho4_4 : MonoBehaviour
+{
+    private SpriteRenderer renderer;
+
+    private const float kDragginScale = 2.3f;
+    private string m_ItemName;
+    private Vector3 m_StartPos;
+    private Vector3 m_MousePrePos;
+    private int m_MoveId;
+    private Vector3 m_Scale;
+
+    [SerializeField]
+    private Rect suitRect;
+
+    [SerializeField]
+    private Rect crowdRect;
+
+    [SerializeField]
+    private Crowd crowd;
+    void Awake()
+    {
+        renderer = GetComponent<SpriteRenderer>();
+        m_StartPos = transform.position;
+        m_Scale = transform.localScale;
+    }
+
+    private Vector3 GetMousePos()
+    {
+        return GetWorldPos(Input.mousePosition);
+    }
+
+    private Vector3 GetWorldPos(Vector3 screenPos)
+    {
+        var trust = Camera.main.ScreenToWorldPoint(screenPos);
+        return trust;
+    }
+
+    private void OnMouseDown()
+    {
+        m_MousePrePos = GetMousePos();
+        LeanTween.scale (gameObject, m_Scale * kDragginScale, 0.1f);
+
+    }
+
+    private void OnMouseDrag()
+    {
+        Vector3 mousePos = GetMousePos ();
+        Vector3 a = mousePos - m_MousePrePos;
+
+        m_MousePrePos = mousePos;
+        Vector3 trust = (transform.position + a);
+        trust.z = m_StartPos.z;
+        if (LeanTween.isTweening (gameObject)) {
+            LeanTween.cancel (gameObject);
+        }
+        LeanTween.move (gameObject, trust, 0.01f);
+    }
+
+    private void OnMouseUp()
+    {
+        if (suitRect.Contains (transform.position)) {
+            if (GetComponent<SpriteRenderer> ().enabled) {
+                GetComponent<SpriteRenderer>().enabled = false;
+                transform.Find("machoB").gameObject.SetActive(true);
+            }
+        } else if (crowdRect.Contains (transform.position)) {
+            if (transform.Find ("machoB").gameObject.active) {
+                crowd.ChangeToB ();
+            }
+        }
+
+        SetStartPos ();
+
+        LeanTween.scale (gameObject, m_Scale, 0.1f);
+    }
+
+    public void SetStartPos(Vector3 pos)
+    {
+        m_StartPos = pos;
+    }
+    public void SetStartPos()
+    {
+        transform.position = m_StartPos;
+    }
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class Macho4_5 : Item {
+
+    public override void NextAction(Item item)
+    {
+        ExUtils.DebugYellow(name + ": NextAction");
+        HideSprite (false);
+
+    }
+}

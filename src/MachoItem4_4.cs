@@ -1,0 +1,4 @@
+using UnityEngine;
+
+public class MachoItem4_4 : Item {
+}

@@ -1,0 +1,23 @@
+using UnityEngine;
+
+
+public class ShoesA : Item {
+
+
+    bool enableItem = true;
+
+    protected override void OnItemClicked()
+    {
+        ExUtils.DebugYellow(name + ": OnItemClicked");
+        if (!enableItem) {
+            return ;
+        }
+        HideAndGetItem();
+    }
+
+    public void EnableItem()
+    {
+        enableItem = true;
+    }
+
+}

@@ -1,0 +1,39 @@
+using System;
+using UnityEngine;
+
+public abstract class SingletonBehaviour<T>: MonoBehaviour
+    where T: SingletonBehaviour<T>
+{
+    public static T Instance { get; private set; } = null;
+
+    /// <summary>
+    /// A second instance throws here, so its AwakeInternal never runs.
+    /// </summary>
+    void Awake()
+    {
+        if (Instance != null)
+        {
+            throw new InvalidOperationException();
+        }
+        Instance = this as T;
+        AwakeInternal();
+    }
+
+    void Start()
+    {
+        StartInternal();
+    }
+
+    /// <summary>
+    /// Instance is cleared after OnDestroyInternal, so it is still set during cleanup.
+    /// </summary>
+    void OnDestroy()
+    {
+        OnDestroyInternal();
+        Instance = null;
+    }
+
+    protected abstract void AwakeInternal();
+    protected abstract void StartInternal();
+    protected abstract void OnDestroyInternal();
+}

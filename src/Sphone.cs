@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class Sphone : Item {
+
+    protected override void OnItemClicked()
+    {
+        ExUtils.DebugYellow(name + ": OnItemClicked");
+
+        HideAndGetItem();
+    }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class Stage4_5 : StageBase
+{
+    private void Awake()
+    {
+    }
+}

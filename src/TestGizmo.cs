@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class TestGizmo : MonoBehaviour
+{
+    void Start()
+    {
+        
+    }
+
+    void Update()
+    {
+        
+    }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class TestPreload : MonoBehaviour
+{
+    void Start()
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+[CreateAssetMenu(menuName = "Assets/Create Texture Container")]
+public class TextureContainer : ScriptableObject {
+	public Texture[] textures;
+}

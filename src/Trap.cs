@@ -1,0 +1,10 @@
+using Newtonsoft.Json;
+
+public class Trap
+{
+    [JsonProperty("avarage")]
+    public double Avarage { get; set; }
+
+    [JsonProperty("appear")]
+    public double Appear { get; set; }
+}
