@@ -1,0 +1,111 @@
+// Part of the Unity engine stand-in: Object.Instantiate. Copies a hierarchy with its components'
+// serialized fields and points references inside the copied tree at the copies.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using UnityEngine.Events;
+
+namespace UnityEngine
+{
+    static class Cloner
+    {
+        public static Object Clone(Object original, Transform parent)
+        {
+            var map = new Dictionary<Object, Object>();
+            if (original is ScriptableObject)
+            {
+                var copy = (Object)Activator.CreateInstance(original.GetType(), true);
+                CopyFields(original, copy, map);
+                copy.name = original.name + "(Clone)";
+                return copy;
+            }
+            GameObject source = original as GameObject ?? ((Component)original).gameObject;
+            GameObject root = Copy(source, map);
+            foreach (var pair in map.ToList())
+            {
+                if (pair.Key is Component)
+                {
+                    CopyFields(pair.Key, pair.Value, map);
+                }
+            }
+            root.name = source.name + "(Clone)";
+            foreach (MonoBehaviour mb in root.GetComponentsInChildren<MonoBehaviour>(true))
+            {
+                EngineDriver.behaviours.Add(mb);
+            }
+            EngineDriver.roots.Add(root);
+            root.transform.SetParent(parent, false);
+            return map[original];
+        }
+
+        static GameObject Copy(GameObject source, Dictionary<Object, Object> map)
+        {
+            var copy = new GameObject(source.name, source.transform is RectTransform);
+            copy.tag = source.tag;
+            copy.SetActiveRaw(source.activeSelf);
+            map[source] = copy;
+            map[source.transform] = copy.transform;
+            foreach (Component c in source.components.Where(c => !(c is Transform) && !c.destroyed))
+            {
+                map[c] = copy.AttachComponent(c.GetType());
+            }
+            foreach (Transform child in source.transform.children)
+            {
+                Copy(child.gameObject, map).transform.Link(copy.transform);
+            }
+            return copy;
+        }
+
+        static void CopyFields(Object from, Object to, Dictionary<Object, Object> map)
+        {
+            for (Type t = from.GetType(); t != typeof(Object); t = t.BaseType)
+            {
+                foreach (FieldInfo f in t.GetFields(BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+                {
+                    bool serialized = f.IsPublic || f.IsDefined(typeof(SerializeField), false);
+                    if (serialized && !f.IsInitOnly && !f.IsDefined(typeof(NonSerializedAttribute), false))
+                    {
+                        f.SetValue(to, Remap(f.GetValue(from), map));
+                    }
+                }
+            }
+        }
+
+        static object Remap(object value, Dictionary<Object, Object> map)
+        {
+            Object obj = value as Object;
+            if (!ReferenceEquals(obj, null))
+            {
+                Object mapped;
+                return map.TryGetValue(obj, out mapped) ? mapped : obj;
+            }
+            if (value is UnityEventBase)
+            {
+                return Activator.CreateInstance(value.GetType());
+            }
+            Array array = value as Array;
+            if (array != null)
+            {
+                Array copy = Array.CreateInstance(array.GetType().GetElementType(), array.Length);
+                for (int i = 0; i < array.Length; i++)
+                {
+                    copy.SetValue(Remap(array.GetValue(i), map), i);
+                }
+                return copy;
+            }
+            IList list = value as IList;
+            if (list != null && value.GetType().IsGenericType)
+            {
+                IList copy = (IList)Activator.CreateInstance(value.GetType());
+                foreach (object item in list)
+                {
+                    copy.Add(Remap(item, map));
+                }
+                return copy;
+            }
+            return value;
+        }
+    }
+}
