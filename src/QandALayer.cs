@@ -1,0 +1,7 @@
+using UnityEngine;
+using UnityEngine.Events;
+
+public class QandALayer : MonoBehaviour
+{
+    public UnityAction callback;
+}
