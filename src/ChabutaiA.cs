@@ -70,7 +70,7 @@ public class ChabutaiA : Item {
         footList.Clear();
 
         if (currentItem == null) {
-            currentItem = this;
+            currentItem = itemChabudaiA;
         }
 
         ExUtils.DebugYellow("---- ChabuA " + footCounter);

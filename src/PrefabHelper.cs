@@ -29,5 +29,6 @@ public class PrefabHelper : MonoBehaviour
             return;
         }
         PrefabManager.Instance.Add(gameObject);
+        added = true;
     }
 }

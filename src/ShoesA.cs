@@ -4,7 +4,7 @@ using UnityEngine;
 public class ShoesA : Item {
 
 
-    bool enableItem = true;
+    bool enableItem = false;
 
     protected override void OnItemClicked()
     {
