@@ -58,18 +58,35 @@ namespace UnityEngine
             return copy;
         }
 
-        static void CopyFields(Object from, Object to, Dictionary<Object, Object> map)
+        static IEnumerable<FieldInfo> SerializedFields(Type type)
         {
-            for (Type t = from.GetType(); t != typeof(Object); t = t.BaseType)
+            for (Type t = type; t != typeof(Object); t = t.BaseType)
             {
                 foreach (FieldInfo f in t.GetFields(BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
                 {
                     bool serialized = f.IsPublic || f.IsDefined(typeof(SerializeField), false);
                     if (serialized && !f.IsInitOnly && !f.IsDefined(typeof(NonSerializedAttribute), false))
                     {
-                        f.SetValue(to, Remap(f.GetValue(from), map));
+                        yield return f;
                     }
                 }
+            }
+        }
+
+        static void CopyFields(Object from, Object to, Dictionary<Object, Object> map)
+        {
+            foreach (FieldInfo f in SerializedFields(from.GetType()))
+            {
+                f.SetValue(to, Remap(f.GetValue(from), map));
+            }
+        }
+
+        // As Unity's serializer does, a new component's serialized arrays are empty, not null.
+        public static void InitSerializedArrays(Component c)
+        {
+            foreach (FieldInfo f in SerializedFields(c.GetType()).Where(f => f.FieldType.IsArray && f.GetValue(c) == null))
+            {
+                f.SetValue(c, Array.CreateInstance(f.FieldType.GetElementType(), 0));
             }
         }
 

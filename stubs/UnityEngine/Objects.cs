@@ -159,6 +159,7 @@ namespace UnityEngine
         public Component AddComponent(Type type)
         {
             Component c = AttachComponent(type);
+            Cloner.InitSerializedArrays(c);
             if (c is MonoBehaviour)
             {
                 EngineDriver.behaviours.Add((MonoBehaviour)c);
