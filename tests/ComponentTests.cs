@@ -272,7 +272,7 @@ public class ComponentTests : SceneTest
         EngineDriver.SetAxis("Vertical", 0f);
         EngineDriver.SetAxis("Horizontal", 1f);
         Run(0.5f);
-        Assert.Equal(30f, troll.transform.eulerAngles.y, 1);
+        Assert.Equal(30f, troll.transform.rotation.eulerAngles.y, 1);
     }
 
     // Job 27
@@ -373,7 +373,7 @@ public class ComponentTests : SceneTest
 
     static float Angle(Transform t)
     {
-        float z = t.localEulerAngles.z;
+        float z = t.localRotation.eulerAngles.z;
         return z > 180f ? z - 360f : z;
     }
 
@@ -491,12 +491,12 @@ public class ComponentTests : SceneTest
 
         GameObject turned = new GameObject("turned");
         turned.transform.position = new Vector3(2f, 1f, 0f);
-        turned.transform.eulerAngles = new Vector3(0f, 30f, 0f);
+        turned.transform.rotation = Quaternion.Euler(0f, 30f, 0f);
         ExUtils.FlipPosition(turned);
         Assert.Equal(new Vector3(-2f, 1f, 0f), turned.transform.position);
-        Assert.Equal(330f, turned.transform.eulerAngles.y, 2);
+        Assert.Equal(330f, turned.transform.rotation.eulerAngles.y, 2);
         ExUtils.FlipPosition(turned, false);
-        Assert.Equal(330f, turned.transform.eulerAngles.y, 2);
+        Assert.Equal(330f, turned.transform.rotation.eulerAngles.y, 2);
     }
 
     static void Nothing()

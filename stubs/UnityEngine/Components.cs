@@ -60,7 +60,6 @@ namespace UnityEngine
 
     public class BoxCollider2D : Collider2D
     {
-        public Vector2 size = Vector2.one;
     }
 
     public class Light : Behaviour
@@ -79,7 +78,7 @@ namespace UnityEngine
 
         public static Camera main
         {
-            get { return allCameras.FirstOrDefault(c => c.tag == "MainCamera"); }
+            get { return allCameras.FirstOrDefault(c => c.gameObject.tag == "MainCamera"); }
         }
 
         public static Camera[] allCameras

@@ -68,11 +68,6 @@ namespace UnityEngine
                 .SelectMany(go => go.components).FirstOrDefault(c => type.IsInstanceOfType(c));
         }
 
-        public static T FindObjectOfType<T>() where T : Object
-        {
-            return (T)FindObjectOfType(typeof(T));
-        }
-
         public static T[] FindObjectsOfType<T>() where T : Object
         {
             return EngineDriver.AllObjects().Where(go => go.activeInHierarchy).SelectMany(go => go.components).OfType<T>().ToArray();
@@ -95,10 +90,6 @@ namespace UnityEngine
 
         public string tag = "Untagged";
         public Transform transform { get; private set; }
-
-        public GameObject() : this("New Game Object")
-        {
-        }
 
         public GameObject(string name, params Type[] types)
         {
@@ -217,18 +208,11 @@ namespace UnityEngine
             set { attachedTo.name = value; }
         }
 
-        public string tag
-        {
-            get { return attachedTo.tag; }
-            set { attachedTo.tag = value; }
-        }
-
-        public Component GetComponent(Type type) { return attachedTo.GetComponent(type); }
         public T GetComponent<T>() { return attachedTo.GetComponent<T>(); }
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return attachedTo.GetComponentsInChildren<T>(includeInactive); }
     }
 
-    public class Transform : Component, IEnumerable
+    public class Transform : Component
     {
         internal readonly List<Transform> children = new List<Transform>();
         Transform m_Parent;
@@ -245,7 +229,6 @@ namespace UnityEngine
         public Transform root { get { return m_Parent == null ? this : m_Parent.root; } }
         public int childCount { get { return children.Count; } }
         public Transform GetChild(int index) { return children[index]; }
-        public IEnumerator GetEnumerator() { return children.ToList().GetEnumerator(); }
 
         // Positions compose by addition: a parent moves its children, its rotation and scale do not.
         public Vector3 localPosition
@@ -270,18 +253,6 @@ namespace UnityEngine
         {
             get { return m_Parent == null ? m_LocalRotation : m_Parent.rotation * m_LocalRotation; }
             set { m_LocalRotation = m_Parent == null ? value : Inverse(m_Parent.rotation) * value; }
-        }
-
-        public Vector3 localEulerAngles
-        {
-            get { return m_LocalRotation.eulerAngles; }
-            set { m_LocalRotation = Quaternion.Euler(value); }
-        }
-
-        public Vector3 eulerAngles
-        {
-            get { return rotation.eulerAngles; }
-            set { rotation = Quaternion.Euler(value); }
         }
 
         public Vector3 localScale
@@ -349,13 +320,6 @@ namespace UnityEngine
 
     public sealed class RectTransform : Transform
     {
-        public Vector2 sizeDelta;
-
-        public Vector2 anchoredPosition
-        {
-            get { return localPosition; }
-            set { localPosition = new Vector3(value.x, value.y, localPosition.z); }
-        }
     }
 
     public class Behaviour : Component
@@ -408,18 +372,6 @@ namespace UnityEngine
             return co;
         }
 
-        public void StopCoroutine(Coroutine routine)
-        {
-            if (routine != null)
-            {
-                routine.done = true;
-            }
-        }
-
-        public void StopAllCoroutines()
-        {
-            EngineDriver.coroutines.Where(c => c.owner == this).ToList().ForEach(c => c.done = true);
-        }
     }
 
     public class YieldInstruction

@@ -35,7 +35,6 @@ namespace UnityEngine
         public static bool GetKeyDown(string name) { return down.Contains(name); }
         public static bool GetKeyUp(string name) { return up.Contains(name); }
         public static bool GetMouseButtonDown(int button) { return down.Contains("mouse " + button); }
-        public static bool GetMouseButton(int button) { return held.Contains("mouse " + button); }
 
         public static float GetAxis(string axisName)
         {
@@ -148,12 +147,9 @@ namespace UnityEngine
         }
 
         public static int GetInt(string key, int defaultValue = 0) { return Get(key, defaultValue); }
-        public static float GetFloat(string key, float defaultValue = 0f) { return Get(key, defaultValue); }
         public static string GetString(string key, string defaultValue = "") { return Get(key, defaultValue); }
         public static void SetInt(string key, int value) { Values[key] = value; }
-        public static void SetFloat(string key, float value) { Values[key] = value; }
         public static void SetString(string key, string value) { Values[key] = value; }
-        public static bool HasKey(string key) { return Values.ContainsKey(key); }
         public static void DeleteAll() { Values.Clear(); }
 
         public static void Save()
@@ -211,11 +207,6 @@ namespace UnityEngine
             {
                 EngineDriver.LogWriter.WriteLine(message);
             }
-        }
-
-        public static void LogError(object message)
-        {
-            Log(message);
         }
 
         // Counted, so tests can assert that no script failed.
