@@ -140,7 +140,7 @@ public abstract class SceneTest : EngineTest
         for (int i = 1; i <= 4; i++)
         {
             Frame();
-            EngineDriver.MousePosition = Vector3.Lerp(from, new Vector3(x, y, from.z), i / 4f);
+            EngineDriver.MousePosition = from + (new Vector3(x, y, from.z) - from) * (i / 4f);
             EngineDriver.MouseDrag(go);
         }
         Frame();

@@ -297,7 +297,7 @@ public static class Commands
             List<string> tap = new List<string>();
             foreach (SpriteRenderer r in room.GetComponentsInChildren<SpriteRenderer>(false))
             {
-                bool seen = Mathf.Abs(r.transform.position.x) <= HalfView;
+                bool seen = Math.Abs(r.transform.position.x) <= HalfView;
                 string label = Label(r.name, r.sprite) + (r.enabled && r.color.a > 0f ? "" : "(hidden)");
                 (seen ? inView : offView).Add(label);
                 if (seen && Tappable(r.gameObject))
