@@ -109,16 +109,7 @@ public class StageManager : MonoBehaviour
 
     public Sprite GetIcon(int stage, int section)
     {
-        if (icons == null || stage < 1 || stage > icons.Length || icons[stage - 1] == null)
-        {
-            return null;
-        }
-        Sprite[] items = icons[stage - 1].items;
-        if (items == null || section < 1 || section > items.Length)
-        {
-            return null;
-        }
-        return items[section - 1];
+        return icons[stage - 1].items[section - 1];
     }
 
     public void DebugAllOpen()
@@ -162,21 +153,12 @@ public class StageManager : MonoBehaviour
     // index -1 gives all hints of the section, one a line.
     public string GetHint(int stage, int section, int index)
     {
-        if (RemoteDataManager.remoteData == null || RemoteDataManager.remoteData.data == null)
-        {
-            return "";
-        }
         foreach (Stage data in RemoteDataManager.remoteData.data)
         {
-            if (data.stage_id != stage || data.section_id != section || data.hints == null)
+            if (data.stage_id == stage && data.section_id == section)
             {
-                continue;
+                return index < 0 ? string.Join("\n", data.hints) : data.hints[index];
             }
-            if (index < 0)
-            {
-                return string.Join("\n", data.hints);
-            }
-            return index < data.hints.Length ? data.hints[index] : "";
         }
         return "";
     }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using Container;
 using DentedPixel;
 using UnityEngine;
@@ -15,32 +14,6 @@ using TapticPlugin;
 // Jobs 21-33: components that no screen of this commit shows, each built from just what it looks up.
 public class ComponentTests : SceneTest
 {
-    static AudioClip Clip(string name)
-    {
-        return AudioClip.Create(name, 44100, 1, 44100, false);
-    }
-
-    // Finds or makes the UI objects of a '/' path under parent; the last gets the component.
-    static GameObject Ui(GameObject parent, string path, Type component = null)
-    {
-        Transform t = parent.transform;
-        foreach (string name in path.Split('/'))
-        {
-            Transform next = t.Find(name);
-            if (next == null)
-            {
-                next = new GameObject(name, typeof(RectTransform)).transform;
-                next.SetParent(t, false);
-            }
-            t = next;
-        }
-        if (component != null)
-        {
-            t.gameObject.AddComponent(component);
-        }
-        return t.gameObject;
-    }
-
     // An inactive UI object with an Image and the component T, its fields set, then activated.
     static T Widget<T>(params object[] pairs) where T : MonoBehaviour
     {
@@ -55,8 +28,8 @@ public class ComponentTests : SceneTest
     static AudioController Audio(out AudioContainer box)
     {
         box = ScriptableObject.CreateInstance<AudioContainer>();
-        box.bgm = Clip("bgm");
-        box.push_se = new[] { Clip("tap") };
+        box.bgm = Scene.Clip("bgm");
+        box.push_se = new[] { Scene.Clip("tap") };
         GameObject go = new GameObject("AudioController");
         go.SetActive(false);
         AudioController audio = With(go.AddComponent<AudioController>(), "mixer", new AudioMixer(), "audio_container", box);
@@ -87,7 +60,7 @@ public class ComponentTests : SceneTest
     {
         AudioContainer box;
         AudioController audio = Audio(out box);
-        AudioClip[] se = Enumerable.Range(0, 5).Select(i => Clip("se" + i)).ToArray();
+        AudioClip[] se = Enumerable.Range(0, 5).Select(i => Scene.Clip("se" + i)).ToArray();
         Func<int> sources = () => audio.GetComponentsInChildren<AudioSource>(true).Length;
 
         for (int i = 0; i < 4; i++)
@@ -182,9 +155,9 @@ public class ComponentTests : SceneTest
         GameObject go = new GameObject("cell", typeof(RectTransform));
         foreach (string path in new[] { "Thumbnail", "Thumbnail/next", "Thumbnail/checked" })
         {
-            Ui(go, path, typeof(Image));
+            Scene.Img(go, path, null);
         }
-        Ui(go, "txt_stage", typeof(Text));
+        Scene.Txt(go, "txt_stage");
         CellStage cell = go.AddComponent<CellStage>();
         cell.stageData = new StageData { number = number, state = state };
         cell.Setup();
@@ -215,11 +188,11 @@ public class ComponentTests : SceneTest
     {
         GameObject popup = new GameObject("popup", typeof(RectTransform));
         popup.SetActive(false);
-        GameObject frame = Ui(popup, "frame", typeof(Image));
+        GameObject frame = Scene.Img(popup, "frame", null);
         frame.transform.position = new Vector3(0f, 100f, 0f);
-        Button yes = Ui(popup, "frame/btns/btn_yes", typeof(Button)).GetComponent<Button>();
-        Button no = Ui(popup, "frame/btns/btn_no", typeof(Button)).GetComponent<Button>();
-        Text msg = Ui(popup, "frame/txt_msg", typeof(Text)).GetComponent<Text>();
+        Button yes = Scene.Btn(popup, "frame/btns/btn_yes").GetComponent<Button>();
+        Button no = Scene.Btn(popup, "frame/btns/btn_no").GetComponent<Button>();
+        Text msg = Scene.Txt(popup, "frame/txt_msg").GetComponent<Text>();
         ConfirmPopup confirm = popup.AddComponent<ConfirmPopup>();
         popup.SetActive(true);
         List<string> calls = new List<string>();
@@ -418,8 +391,8 @@ public class ComponentTests : SceneTest
         Assert.Equal("start", Shows(check));
 
         GameObject go = new GameObject("item1", typeof(RectTransform));
-        Ui(go, "show", typeof(Image));
-        Ui(go, "hide", typeof(Image));
+        Scene.Img(go, "show", null);
+        Scene.Img(go, "hide", null);
         HideItem item = go.AddComponent<HideItem>();
         Func<string> look = () => (On(item, "show") ? "show " : "") + (On(item, "hide") ? "hide" : "");
         item.Hide(false);
@@ -545,19 +518,22 @@ public class ComponentTests : SceneTest
     public void PrefabHelperCollectsLitAndVisibleObjects()
     {
         PrefabManager.goList.Clear();
-        MethodInfo becameVisible = typeof(PrefabHelper).GetMethod("OnBecameVisible", BindingFlags.Instance | BindingFlags.NonPublic);
         new GameObject("PrefabManager").AddComponent<PrefabManager>();
         GameObject lamp = new GameObject("lamp");
         lamp.AddComponent<Light>();
-        PrefabHelper lampHelper = lamp.AddComponent<PrefabHelper>();
+        lamp.AddComponent<SpriteRenderer>();
+        lamp.AddComponent<PrefabHelper>();
         GameObject box = new GameObject("box");
-        PrefabHelper boxHelper = box.AddComponent<PrefabHelper>();
+        SpriteRenderer boxRenderer = box.AddComponent<SpriteRenderer>();
+        boxRenderer.enabled = false;
+        box.AddComponent<PrefabHelper>();
         Frame();
         Assert.Equal(new[] { lamp }, PrefabManager.goList);
 
-        foreach (PrefabHelper helper in new[] { boxHelper, boxHelper, lampHelper })
+        foreach (bool shown in new[] { true, false, true })
         {
-            becameVisible.Invoke(helper, null);
+            boxRenderer.enabled = shown;
+            Frame();
         }
         Assert.Equal(new[] { lamp, box }, PrefabManager.goList);
     }

@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Assets.SimpleAndroidNotifications;
-using Container;
 using Newtonsoft.Json.Linq;
 using Notification;
 using UnityEngine;
-using UnityEngine.Audio;
 using Xunit;
 
 // Helpers for driving the host's scene, shared by HostJobsTests and ProgressTests.
@@ -70,13 +68,6 @@ static class Drive
 
 public class HostJobsTests : EngineTest
 {
-    static float Volume()
-    {
-        float v;
-        Assert.True(((AudioMixer)Scene.Get(AudioController.instance, "mixer")).GetFloat("MasterVolume", out v));
-        return v;
-    }
-
     [Fact]
     public void Job01_StartShowsTopOverPlayScreenAndReadsSavedSection()
     {
@@ -111,22 +102,24 @@ public class HostJobsTests : EngineTest
     [Fact]
     public void Job03_OpeningScrollsWithBgmUntilSkippedOrSixtySeconds()
     {
+        const string silence = "\nsound: MasterVolume 0 dB, nothing playing\n";
         Commands.Start();
-        AudioClip bgm = ((AudioContainer)Scene.Get(AudioController.instance, "audio_container")).bgm;
         string text = Commands.Run("tap btn_opening");
         Assert.NotNull(Drive.Screen(text, "prologueScreen"));
         Assert.True(Drive.Obj("prologueScreen/bg/bg_msg/txt_msg").transform.localPosition.y > -1800f);
-        Assert.True(AudioController.instance.IsPlaying(bgm, AudioController.SoundType.BGM));
+        Assert.Contains("\nsound: MasterVolume 0 dB, playing bgm(loop)\n", text);
         Assert.Equal(1, PlayerPrefs.GetInt("PrologueShownTag"));
+        Assert.Equal("cannot tap Main/Canvas/topScreen/bg/btns/btn_opening: under prologueScreen\n", Commands.Run("tap btn_opening"));
 
         text = Commands.Run("tap prologueScreen/bg/btn_skip");
         Assert.Null(Drive.Screen(text, "prologueScreen"));
-        Assert.False(AudioController.instance.IsPlaying(bgm));
+        Assert.Contains(silence, text);
 
         Commands.Run("tap btn_opening");
         Assert.NotNull(Drive.Screen(Commands.Run("wait 55"), "prologueScreen"));
-        Assert.Null(Drive.Screen(Commands.Run("look"), "prologueScreen"));
-        Assert.False(AudioController.instance.IsPlaying(bgm));
+        text = Commands.Run("wait 3");
+        Assert.Null(Drive.Screen(text, "prologueScreen"));
+        Assert.Contains(silence, text);
     }
 
     [Fact]
@@ -170,18 +163,16 @@ public class HostJobsTests : EngineTest
     [Fact]
     public void Job07_SoundSwitchSetsMasterVolumeSavesAndRestores()
     {
-        Commands.Start();
-        Assert.Equal(0f, Volume());
+        Assert.Contains("\nsound: MasterVolume 0 dB,", Commands.Start());
         string text = Commands.Run("tap btn_sound_on");
-        Assert.Equal(-80f, Volume());
+        Assert.Contains("\nsound: MasterVolume -80 dB,", text);
         Assert.Equal(0, PlayerPrefs.GetInt("soundTag", 1));
         Assert.Contains("topScreen/bg/btns/btn_sound_off", text);
 
         text = Drive.Restart();
-        Assert.Equal(-80f, Volume());
+        Assert.Contains("\nsound: MasterVolume -80 dB,", text);
         Assert.DoesNotContain("btn_sound_on", text);
-        Commands.Run("tap btn_sound_off");
-        Assert.Equal(0f, Volume());
+        Assert.Contains("\nsound: MasterVolume 0 dB,", Commands.Run("tap btn_sound_off"));
         Assert.Equal(1, PlayerPrefs.GetInt("soundTag", 0));
     }
 
@@ -211,26 +202,34 @@ public class HostJobsTests : EngineTest
         Assert.DoesNotContain("btn_debug_clear", text);
     }
 
+    // The stage list and, one slide right, the section list: only what the slide brings on screen is seen.
     [Fact]
     public void Job09_StageSelectOpensOnlyUnlockedStagesAndSections()
     {
-        Drive.Play();
+        Commands.Start();
+        Assert.Equal("cannot tap Main/Canvas/playScreen/frame/header/btn_stage: under topScreen\n", Commands.Run("tap btn_stage"));
+        Drive.Run("tap topScreen/bg/btn_start", "tap item2Screen/frame/btn_ok");
         StageManager.Instance.Clear();
         string text = Commands.Run("tap btn_stage");
         Assert.Contains("stage_frame/stage2 (lock)", text);
+        Assert.DoesNotContain("item_frame", text);
+        Assert.Equal("cannot tap Main/Canvas/stageScreen/bg/frame/item_frame/item1: off screen\n", Commands.Run("tap item_frame/item1"));
         RectTransform frame = Drive.Obj("stageScreen/bg/frame").GetComponent<RectTransform>();
         Commands.Run("tap stage_frame/stage2");
         Assert.Equal(0f, frame.localPosition.x);
 
         text = Commands.Run("tap stage_frame/stage1");
         Assert.Equal(-700f, frame.localPosition.x);
+        Assert.DoesNotContain("stage_frame", text);
         Assert.Contains("item_frame/item2 (item_icon=icon_1_2) ", text);
         Assert.Contains("item_frame/item3 (item_icon=icon_1_3 lock)", text);
         text = Commands.Run("tap item_frame/item3");
         Assert.Contains("== Stage1_1", text);
         Assert.NotNull(Drive.Screen(text, "stageScreen"));
-        Commands.Run("tap item_frame/header/btn_back");
+        text = Commands.Run("tap item_frame/header/btn_back");
         Assert.Equal(0f, frame.localPosition.x);
+        Assert.Contains("stage_frame/stage1 | ", text);
+        Assert.DoesNotContain("item_frame", text);
 
         Commands.Run("tap stage_frame/stage1");
         text = Commands.Run("tap item_frame/item2");

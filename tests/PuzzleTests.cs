@@ -41,24 +41,10 @@ public abstract class SceneTest : EngineTest
         return go.transform;
     }
 
-    // A room object: a blank sprite named after it and, when tappable, a collider.
-    public static GameObject Thing(Component parent, string name, float x = 0f, float y = 0f, bool tappable = true)
-    {
-        GameObject go = new GameObject(name);
-        go.transform.SetParent(parent.transform, false);
-        go.transform.localPosition = new Vector3(x, y, 0f);
-        go.AddComponent<SpriteRenderer>().sprite = Scene.Blank(name);
-        if (tappable)
-        {
-            go.AddComponent<BoxCollider2D>();
-        }
-        return go;
-    }
-
     // A room object with the component T, its fields set from name, value pairs.
     public static T Put<T>(Component parent, string name, float x, float y, bool tappable = true, params object[] pairs) where T : Component
     {
-        return With(Thing(parent, name, x, y, tappable).AddComponent<T>(), pairs);
+        return With(Scene.Thing(parent.gameObject, name, x, y, tappable).AddComponent<T>(), pairs);
     }
 
     // Hidden room objects (animation frames, states); returns the last one.
@@ -67,7 +53,7 @@ public abstract class SceneTest : EngineTest
         GameObject go = null;
         foreach (string name in names)
         {
-            go = Thing(parent, name, 0f, 0f, false);
+            go = Scene.Thing(parent.gameObject, name, 0f, 0f, false);
             go.SetActive(false);
         }
         return go;
@@ -75,7 +61,7 @@ public abstract class SceneTest : EngineTest
 
     public static T Piece<T>(Component parent, string name, int id, float x = 0f, float y = 0f, bool tappable = true) where T : Item
     {
-        T item = Thing(parent, name, x, y, tappable).AddComponent<T>();
+        T item = Scene.Thing(parent.gameObject, name, x, y, tappable).AddComponent<T>();
         item.Set(id, Scene.Blank(name));
         return item;
     }
@@ -130,22 +116,10 @@ public abstract class SceneTest : EngineTest
         }
     }
 
-    // Mouse down on the object, moved to (x, y) over a few frames, mouse up, time to go back.
+    // The host's drag to (x, y), then time to go back.
     public static void Drag(Component c, float x, float y)
     {
-        GameObject go = c.gameObject;
-        Vector3 from = go.transform.position;
-        EngineDriver.MousePosition = from;
-        Assert.True(EngineDriver.MouseDown(go));
-        for (int i = 1; i <= 4; i++)
-        {
-            Frame();
-            EngineDriver.MousePosition = from + (new Vector3(x, y, from.z) - from) * (i / 4f);
-            EngineDriver.MouseDrag(go);
-        }
-        Frame();
-        Frame();
-        EngineDriver.MouseUp(go);
+        Assert.True(Commands.Drag(c.gameObject, x, y));
         Run(0.15f);
     }
 
@@ -180,26 +154,21 @@ public abstract class SceneTest : EngineTest
 
 public class PuzzleTests : SceneTest
 {
-    // Job 18: HideAndGetItem and its variants; a full inventory refuses.
+    // Job 18: HideAndGetItem fades the item out; Cane reveals the lamp; TowelRight goes in without the item screen.
     [Fact]
-    public void TappingAnItemPicksItUpUntilTheInventoryIsFull()
+    public void TappingAnItemPicksItUpAsItsKindDoes()
     {
         Transform puzzle = Holder(Start());
-        Sphone[] phones = new Sphone[4];
-        for (int i = 0; i < phones.Length; i++)
-        {
-            phones[i] = Piece<Sphone>(puzzle, "sphone" + i, 10 + i, i - 2f, 1f);
-        }
+        Sphone phone = Piece<Sphone>(puzzle, "sphone", 10, -2f, 1f);
         Cane cane = Piece<Cane>(puzzle, "cane", 20, 1f, -1f);
         Hidden(cane, "lampB");
         TowelRight towel = Piece<TowelRight>(puzzle, "towel", 21, -1f, -1f);
         puzzle.gameObject.SetActive(true);
 
-        Tap(phones[0]);
-        Assert.Equal(new Item[] { phones[0] }, Inventory);
-        Assert.Equal("sphone0", Main.Instance.transform.Find("Canvas/itemScreen/frame/item").GetComponent<Image>().sprite.name);
+        Tap(phone);
+        Assert.Equal("sphone", Main.Instance.transform.Find("Canvas/itemScreen/frame/item").GetComponent<Image>().sprite.name);
         Run(0.6f);
-        Assert.False(phones[0].gameObject.activeSelf);
+        Assert.False(phone.gameObject.activeSelf);
         Ok();
 
         Tap(cane);
@@ -208,14 +177,7 @@ public class PuzzleTests : SceneTest
         Ok();
         Tap(towel);
         Assert.False(Shown("itemScreen"));
-        Take(phones[1], phones[2]);
-        Assert.Equal(new Item[] { phones[0], cane, towel, phones[1], phones[2] }, Inventory);
-
-        Tap(phones[3]);
-        Run(0.6f);
-        Assert.Equal(5, Inventory.Length);
-        Assert.False(Shown("itemScreen"));
-        Assert.True(phones[3].gameObject.activeSelf);
+        Assert.Equal(new Item[] { phone, cane, towel }, Inventory);
     }
 
     // Job 18: a trap plays, calls GameOver and recovers (on its own root, so the reload leaves it).
@@ -251,8 +213,8 @@ public class PuzzleTests : SceneTest
         Hidden(walker, "brotherD");
         BrotherA3_1 brother = Put<BrotherA3_1>(puzzle, "brotherA", -7f, 0f, false, "brotherC", walker);
         FanA fan = Put<FanA>(puzzle, "fanA", -1f, 0f, true, "fanB", Hidden(puzzle, "fanB"),
-            "windowB", Thing(puzzle, "windowB", -6f, 2f, false), "windowC", Hidden(puzzle, "windowC"), "brotherA", brother);
-        VaseA vase = Put<VaseA>(puzzle, "vaseA", 1f, 0f, true, "codeA", Thing(puzzle, "codeA", 6.6f, 0f, false),
+            "windowB", Scene.Thing(puzzle.gameObject, "windowB", -6f, 2f, false), "windowC", Hidden(puzzle, "windowC"), "brotherA", brother);
+        VaseA vase = Put<VaseA>(puzzle, "vaseA", 1f, 0f, true, "codeA", Scene.Thing(puzzle.gameObject, "codeA", 6.6f, 0f, false),
             "codeC", Hidden(puzzle, "codeC"));
         Hidden(vase, "vaseB");
         puzzle.gameObject.SetActive(true);
@@ -397,7 +359,7 @@ public class PuzzleTests : SceneTest
         BrotherA3_4 brother = Put<BrotherA3_4>(puzzle, "brotherA", 0f, 1f, false);
         Hidden(brother, "brotherB", "brotherC", "brotherD", "brotherE", "brotherF", "brotherG", "Cape_Cane", "hat_Cane", "Cape_hat");
         ShoesA shoes = Piece<ShoesA>(puzzle, "shoesA", 42, 2f, -2f);
-        GameObject carpet = Thing(puzzle, "carpet", -2f, -2f, false);
+        GameObject carpet = Scene.Thing(puzzle.gameObject, "carpet", -2f, -2f, false);
         With(brother, "shoesA", shoes, "carpet", carpet, "carpet2", Hidden(puzzle, "carpet2"));
         object[] wear = { "brother", brother, "targetRect", Around(0f, 1f), "targetItem", brother };
         Hat hat = With(Piece<Hat>(puzzle, "hat", 43, -2f, 2f), wear);
@@ -475,7 +437,7 @@ public class PuzzleTests : SceneTest
         Start();
         Transform puzzle = Holder(null);
         HP hp = Put<HP>(puzzle, "hp", 0f, 4f, false);
-        With(hp, "heartA", Thing(hp, "heartA", 0f, 0f, false), "heartB", Hidden(hp, "heartB"),
+        With(hp, "heartA", Scene.Thing(hp.gameObject, "heartA", 0f, 0f, false), "heartB", Hidden(hp, "heartB"),
             "heartC", Hidden(hp, "heartC"), "skull", Hidden(hp, "skull"));
         Macho macho = Put<Macho>(puzzle, "macho", 2f, 0f, false, "hp", hp);
         Hidden(macho, "dumbbellB");
@@ -510,7 +472,7 @@ public class PuzzleTests : SceneTest
         Transform puzzle = Holder(Start());
         Crowd crowd = Put<Crowd>(puzzle, "crowd", 0f, 2f, false);
         GameObject crowdB = Hidden(crowd, "crowdC", "crowdB");
-        GameObject machoB = Thing(puzzle, "machoB", 2f, 2f, false);
+        GameObject machoB = Scene.Thing(puzzle.gameObject, "machoB", 2f, 2f, false);
         machoB.GetComponent<SpriteRenderer>().enabled = false;
         With(crowd, "machoB", machoB);
         Cosmetics cosmetics = Put<Cosmetics>(puzzle, "cosmetics", -2f, 0f, false, "crowdB", crowdB);

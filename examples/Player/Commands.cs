@@ -2,10 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Text;
 using Assets.SimpleAndroidNotifications;
 using UnityEngine;
+using UnityEngine.Audio;
 using UnityEngine.UI;
 
 /// <summary>
@@ -124,31 +126,40 @@ public static class Commands
         return float.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out v);
     }
 
-    /// <summary>An active Button is clicked; anything else gets OnMouseDown/OnMouseUp if it has an enabled collider.</summary>
+    /// <summary>
+    /// An active Button is clicked when a tap reaches it; anything else gets OnMouseDown/OnMouseUp if it
+    /// has an enabled collider.
+    /// </summary>
     static bool Tap(GameObject go)
     {
         Button button = go.GetComponent<Button>();
         if (button != null && go.activeInHierarchy)
         {
+            string why = Unreachable(go.transform);
+            if (why != null)
+            {
+                Console.WriteLine("cannot tap " + PathOf(go.transform) + ": " + why);
+                return false;
+            }
             button.onClick.Invoke();
             return true;
         }
         EngineDriver.MousePosition = go.transform.position;
-        if (!EngineDriver.MouseDown(go))
+        if (!MouseDown(go))
         {
             Console.WriteLine("cannot tap " + PathOf(go.transform) + ": inactive or no enabled collider");
             return false;
         }
-        EngineDriver.MouseUp(go);
+        MouseUp(go);
         return true;
     }
 
     /// <summary>Mouse down on the object, moved to (x, y) over a few frames with OnMouseDrag, mouse up.</summary>
-    static bool Drag(GameObject go, float x, float y)
+    public static bool Drag(GameObject go, float x, float y)
     {
         Vector3 from = go.transform.position;
         EngineDriver.MousePosition = from;
-        if (!EngineDriver.MouseDown(go))
+        if (!MouseDown(go))
         {
             Console.WriteLine("cannot drag " + PathOf(go.transform) + ": inactive or no enabled collider");
             return false;
@@ -165,8 +176,62 @@ public static class Commands
         {
             EngineDriver.Frame();
         }
-        EngineDriver.MouseUp(go);
+        MouseUp(go);
         return true;
+    }
+
+    /// <summary>
+    /// A room object lies behind every screen: the pointer is over UI while a screen other than
+    /// playScreen is shown (the game's own check decides what that means).
+    /// </summary>
+    static bool MouseDown(GameObject go)
+    {
+        EngineDriver.PointerOverUI = ActiveScreens().Any(s => s.name != "playScreen");
+        return EngineDriver.MouseDown(go);
+    }
+
+    static void MouseUp(GameObject go)
+    {
+        EngineDriver.MouseUp(go);
+        EngineDriver.PointerOverUI = false;
+    }
+
+    /// <summary>
+    /// Why a tap does not reach a UI element, or null when it does: each screen's background catches
+    /// the pointer, so only the front-most screen's elements can be tapped, and only on screen.
+    /// </summary>
+    static string Unreachable(Transform t)
+    {
+        List<Transform> screens = ActiveScreens();
+        for (Transform screen = t; screen != null; screen = screen.parent)
+        {
+            if (screens.Contains(screen) && screen != screens[0])
+            {
+                return "under " + screens[0].name;
+            }
+        }
+        return OnScreen(t) ? null : "off screen";
+    }
+
+    /// <summary>Within the screen's width (UI units are pixels, 0 the centre).</summary>
+    static bool OnScreen(Transform t)
+    {
+        return Math.Abs(t.position.x) <= Screen.width / 2f;
+    }
+
+    /// <summary>The active screens under Main's Canvas, front first (a later child is drawn over an earlier one).</summary>
+    static List<Transform> ActiveScreens()
+    {
+        List<Transform> screens = new List<Transform>();
+        Transform canvas = Main.Instance == null ? null : Main.Instance.transform.Find("Canvas");
+        for (int i = canvas == null ? -1 : canvas.childCount - 1; i >= 0; i--)
+        {
+            if (canvas.GetChild(i).gameObject.activeInHierarchy)
+            {
+                screens.Add(canvas.GetChild(i));
+            }
+        }
+        return screens;
     }
 
     static void PrintNotifications()
@@ -254,7 +319,8 @@ public static class Commands
 
     /// <summary>
     /// What is on screen, without running the game: the loaded section and view side, the active
-    /// screens (front first) with their texts, sprites and buttons, the room's objects, the inventory.
+    /// screens (front first) with their texts, sprites and the buttons a tap reaches, the room's
+    /// objects, the inventory, and what is heard.
     /// </summary>
     public static string Look()
     {
@@ -276,16 +342,15 @@ public static class Commands
         }
         sb.Append('\n');
 
-        Transform canvas = Main.Instance == null ? null : Main.Instance.transform.Find("Canvas");
-        for (int i = canvas == null ? -1 : canvas.childCount - 1; i >= 0; i--)
+        List<Transform> screens = ActiveScreens();
+        foreach (Transform screen in screens)
         {
-            Transform screen = canvas.GetChild(i);
-            if (screen.gameObject.activeInHierarchy)
+            List<string> see = new List<string>();
+            List<string> tap = new List<string>();
+            ListScreen(screen, screen, see, tap);
+            sb.Append("screen ").Append(screen.name).Append(see.Count > 0 ? ": " : "").Append(string.Join(" ", see)).Append('\n');
+            if (screen == screens[0])
             {
-                List<string> see = new List<string>();
-                List<string> tap = new List<string>();
-                ListScreen(screen, screen, see, tap);
-                sb.Append("screen ").Append(screen.name).Append(see.Count > 0 ? ": " : "").Append(string.Join(" ", see)).Append('\n');
                 Taps(sb, tap);
             }
         }
@@ -331,7 +396,21 @@ public static class Commands
                 sb.Append("  drag: ").Append(string.Join(" | ", slots)).Append('\n');
             }
         }
-        return sb.ToString();
+        return sb.Append(Sound()).ToString();
+    }
+
+    /// <summary>The mixer's master volume and the clips playing (looping ones marked).</summary>
+    static string Sound()
+    {
+        float db = 0f;
+        if (AudioController.instance != null)
+        {
+            ((AudioMixer)Scene.Get(AudioController.instance, "mixer")).GetFloat("MasterVolume", out db);
+        }
+        List<string> clips = UnityEngine.Object.FindObjectsOfType<AudioSource>().Where(a => a.isPlaying)
+            .Select(a => a.clip.name + (a.loop ? "(loop)" : "")).ToList();
+        return "sound: MasterVolume " + db.ToString(CultureInfo.InvariantCulture) + " dB, "
+            + (clips.Count > 0 ? "playing " + string.Join(" ", clips) : "nothing playing") + "\n";
     }
 
     static void Taps(StringBuilder sb, List<string> tap)
@@ -342,7 +421,9 @@ public static class Commands
         }
     }
 
-    /// <summary>Texts and sprites of a screen's active objects; a button is listed with what it shows.</summary>
+    /// <summary>
+    /// Texts and sprites of a screen's active objects on screen; a button is listed with what it shows.
+    /// </summary>
     static void ListScreen(Transform screen, Transform t, List<string> see, List<string> tap)
     {
         if (!t.gameObject.activeInHierarchy)
@@ -351,12 +432,18 @@ public static class Commands
         }
         if (t.GetComponent<Button>() != null)
         {
-            List<string> inside = new List<string>();
-            Describe(t, inside, true);
-            tap.Add(PathFrom(screen, t) + (inside.Count > 0 ? " (" + string.Join(" ", inside) + ")" : ""));
+            if (OnScreen(t))
+            {
+                List<string> inside = new List<string>();
+                Describe(t, inside, true);
+                tap.Add(PathFrom(screen, t) + (inside.Count > 0 ? " (" + string.Join(" ", inside) + ")" : ""));
+            }
             return;
         }
-        Describe(t, see, false);
+        if (OnScreen(t))
+        {
+            Describe(t, see, false);
+        }
         for (int i = 0; i < t.childCount; i++)
         {
             ListScreen(screen, t.GetChild(i), see, tap);

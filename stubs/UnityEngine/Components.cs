@@ -44,6 +44,7 @@ namespace UnityEngine
 
     public class Renderer : Behaviour
     {
+        internal bool visible;
     }
 
     public class SpriteRenderer : Renderer

@@ -33,6 +33,9 @@ namespace UnityEngine
         public static TextWriter LogWriter { get; set; }
         public static Vector3 MousePosition { get; set; }
 
+        // What EventSystem.IsPointerOverGameObject answers: set by the host per tap.
+        public static bool PointerOverUI { get; set; }
+
         public static IEnumerable<GameObject> Roots { get { return roots.Where(r => !r.destroyed).ToList(); } }
 
         internal static IEnumerable<GameObject> AllObjects()
@@ -108,6 +111,16 @@ namespace UnityEngine
                 }
             }
             SendAll("LateUpdate");
+            // Nothing is drawn, but a renderer that shows gets OnBecameVisible once, until it is hidden again.
+            foreach (Renderer r in AllObjects().SelectMany(go => go.components).OfType<Renderer>().ToList())
+            {
+                bool shows = r.isActiveAndEnabled;
+                if (shows && !r.visible)
+                {
+                    SendTo(r.gameObject, "OnBecameVisible");
+                }
+                r.visible = shows;
+            }
             foreach (Coroutine co in coroutines.Where(c => c.atEndOfFrame).ToList())
             {
                 Step(co);

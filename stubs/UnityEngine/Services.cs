@@ -71,6 +71,7 @@ namespace UnityEngine
             EndFrame();
             axes.Clear();
             EngineDriver.MousePosition = Vector3.zero;
+            EngineDriver.PointerOverUI = false;
         }
     }
 

@@ -66,10 +66,10 @@ namespace UnityEngine.EventSystems
             current = this;
         }
 
-        // No UI element is ever under the pointer here: taps reach the scene.
+        // The stand-in knows no layout: the host says whether a screen is under the pointer.
         public bool IsPointerOverGameObject(int pointerId = -1)
         {
-            return false;
+            return EngineDriver.PointerOverUI;
         }
     }
 }
