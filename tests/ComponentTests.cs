@@ -195,7 +195,7 @@ public class ComponentTests : SceneTest
     {
         Image thumb = cell.transform.Find("Thumbnail").GetComponent<Image>();
         return thumb.sprite.name + " " + cell.transform.Find("txt_stage").GetComponent<Text>().text
-            + (thumb.color == Color.white ? " white" : thumb.color == Color.gray ? " gray" : " ?")
+            + (thumb.color.Equals(Color.white) ? " white" : thumb.color.Equals(Color.gray) ? " gray" : " ?")
             + (On(cell, "Thumbnail/next") ? " next" : "") + (On(cell, "Thumbnail/checked") ? " checked" : "");
     }
 
@@ -257,15 +257,16 @@ public class ComponentTests : SceneTest
         EngineDriver.KeyDown("up");
         EngineDriver.SetAxis("Vertical", 1f);
         Frame();
-        Assert.Equal(1, anim.GetInteger("battle"));
-        Assert.Equal(2, anim.GetInteger("moving"));
+        Dictionary<string, int> integers = (Dictionary<string, int>)Scene.Get(anim, "integers");
+        Assert.Equal(1, integers["battle"]);
+        Assert.Equal(2, integers["moving"]);
         Assert.Equal(6f * 2f * EngineDriver.FrameTime, troll.transform.position.z, 4);
 
         EngineDriver.KeyUp("2");
         EngineDriver.KeyDown("1");
         Frame();
-        Assert.Equal(0, anim.GetInteger("battle"));
-        Assert.Equal(1, anim.GetInteger("moving"));
+        Assert.Equal(0, integers["battle"]);
+        Assert.Equal(1, integers["moving"]);
         Assert.Equal(6f * 3f * EngineDriver.FrameTime, troll.transform.position.z, 4);
 
         EngineDriver.KeyUp("up");

@@ -1,7 +1,6 @@
 // Part of the Unity engine stand-in: Object.Instantiate. Copies a hierarchy with its components'
 // serialized fields and points references inside the copied tree at the copies.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -14,13 +13,6 @@ namespace UnityEngine
         public static Object Clone(Object original, Transform parent)
         {
             var map = new Dictionary<Object, Object>();
-            if (original is ScriptableObject)
-            {
-                var copy = (Object)Activator.CreateInstance(original.GetType(), true);
-                CopyFields(original, copy, map);
-                copy.name = original.name + "(Clone)";
-                return copy;
-            }
             GameObject source = original as GameObject ?? ((Component)original).gameObject;
             GameObject root = Copy(source, map);
             foreach (var pair in map.ToList())
@@ -109,16 +101,6 @@ namespace UnityEngine
                 for (int i = 0; i < array.Length; i++)
                 {
                     copy.SetValue(Remap(array.GetValue(i), map), i);
-                }
-                return copy;
-            }
-            IList list = value as IList;
-            if (list != null && value.GetType().IsGenericType)
-            {
-                IList copy = (IList)Activator.CreateInstance(value.GetType());
-                foreach (object item in list)
-                {
-                    copy.Add(Remap(item, map));
                 }
                 return copy;
             }

@@ -96,12 +96,6 @@ namespace UnityEngine
         readonly Dictionary<string, int> integers = new Dictionary<string, int>();
 
         public void SetInteger(string name, int value) { integers[name] = value; }
-
-        public int GetInteger(string name)
-        {
-            int value;
-            return integers.TryGetValue(name, out value) ? value : 0;
-        }
     }
 
     public class CharacterController : Collider2D

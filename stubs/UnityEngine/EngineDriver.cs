@@ -1,7 +1,6 @@
 // Part of the Unity engine stand-in, and not Unity API: the handle a host or a test drives the engine with.
 // It runs frames with time, passes mouse and key input, sends application messages and loads scenes.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -102,12 +101,11 @@ namespace UnityEngine
             coroutines.RemoveAll(c => c.done);
             foreach (Coroutine co in coroutines.Where(c => !c.atEndOfFrame).ToList())
             {
-                if (co.resumeFrame <= Time.frameCount && co.resumeAt <= Time.time + 1e-4f && (co.waitFor == null || co.waitFor.done))
+                if (co.resumeFrame <= Time.frameCount && co.resumeAt <= Time.time + 1e-4f)
                 {
                     Step(co);
                 }
             }
-            SendAll("LateUpdate");
             foreach (Coroutine co in coroutines.Where(c => c.atEndOfFrame).ToList())
             {
                 Step(co);
@@ -232,11 +230,7 @@ namespace UnityEngine
             }
             try
             {
-                object result = method.Invoke(mb, method.GetParameters().Length == 0 ? null : args);
-                if (result is IEnumerator)
-                {
-                    mb.StartCoroutine((IEnumerator)result);
-                }
+                method.Invoke(mb, method.GetParameters().Length == 0 ? null : args);
             }
             catch (TargetInvocationException e)
             {
@@ -297,7 +291,6 @@ namespace UnityEngine
         internal static void Step(Coroutine co)
         {
             co.atEndOfFrame = false;
-            co.waitFor = null;
             bool more = false;
             if (!co.done && co.owner != null && co.owner.gameObject.activeInHierarchy)
             {
@@ -324,11 +317,6 @@ namespace UnityEngine
                 co.resumeAt = Time.time + ((WaitForSeconds)current).seconds;
             }
             co.atEndOfFrame = current is WaitForEndOfFrame;
-            co.waitFor = current as Coroutine;
-            if (current is IEnumerator)
-            {
-                co.waitFor = co.owner.StartCoroutine((IEnumerator)current);
-            }
         }
 
         internal static void ScheduleDestroy(Object obj, float t)

@@ -36,7 +36,6 @@ namespace UnityEngine
         public static implicit operator bool(Object o) { return !IsNull(o); }
         public override bool Equals(object other) { return other is Object ? this == (Object)other : (other == null && IsNull(this)); }
         public override int GetHashCode() { return base.GetHashCode(); }
-        public override string ToString() { return name; }
 
         public static void Destroy(Object obj, float t = 0f)
         {
@@ -97,10 +96,6 @@ namespace UnityEngine
             bool rect = types.Contains(typeof(RectTransform));
             transform = (Transform)AttachComponent(rect ? typeof(RectTransform) : typeof(Transform));
             EngineDriver.roots.Add(this);
-            foreach (Type t in types.Where(t => !typeof(Transform).IsAssignableFrom(t)))
-            {
-                AddComponent(t);
-            }
         }
 
         // A copy made by Instantiate: no root entry and no messages until it is placed.
@@ -121,7 +116,6 @@ namespace UnityEngine
         public bool active
         {
             get { return activeInHierarchy; }
-            set { SetActive(value); }
         }
 
         internal void SetActiveRaw(bool value)
@@ -354,11 +348,6 @@ namespace UnityEngine
             EngineDriver.invokes.Add(new EngineDriver.PendingInvoke { owner = this, method = methodName, due = Time.time + time });
         }
 
-        public void CancelInvoke()
-        {
-            EngineDriver.invokes.RemoveAll(i => i.owner == this);
-        }
-
         public void CancelInvoke(string methodName)
         {
             EngineDriver.invokes.RemoveAll(i => i.owner == this && i.method == methodName);
@@ -374,11 +363,7 @@ namespace UnityEngine
 
     }
 
-    public class YieldInstruction
-    {
-    }
-
-    public sealed class WaitForSeconds : YieldInstruction
+    public sealed class WaitForSeconds
     {
         internal readonly float seconds;
 
@@ -388,11 +373,11 @@ namespace UnityEngine
         }
     }
 
-    public sealed class WaitForEndOfFrame : YieldInstruction
+    public sealed class WaitForEndOfFrame
     {
     }
 
-    public sealed class Coroutine : YieldInstruction
+    public sealed class Coroutine
     {
         internal MonoBehaviour owner;
         internal IEnumerator routine;
@@ -400,6 +385,5 @@ namespace UnityEngine
         internal float resumeAt;
         internal int resumeFrame;
         internal bool atEndOfFrame;
-        internal Coroutine waitFor;
     }
 }

@@ -77,15 +77,9 @@ namespace UnityEngine.EventSystems
 namespace UnityEngine.Networking
 {
     // Only imported by the scripts.
-    static class NetworkingNamespace
-    {
-    }
 }
 
 namespace UnityEngine.Assertions
 {
     // Only imported by the scripts.
-    static class AssertionsNamespace
-    {
-    }
 }
