@@ -1,7 +1,6 @@
 // Part of the Unity engine stand-in, and not Unity API: the handle a host or a test drives the engine with.
 // It runs frames with time, passes mouse and key input, sends application messages and loads scenes.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -105,12 +104,11 @@ namespace UnityEngine
             coroutines.RemoveAll(c => c.done);
             foreach (Coroutine co in coroutines.Where(c => !c.atEndOfFrame).ToList())
             {
-                if (co.resumeFrame <= Time.frameCount && co.resumeAt <= Time.time + 1e-4f && (co.waitFor == null || co.waitFor.done))
+                if (co.resumeFrame <= Time.frameCount && co.resumeAt <= Time.time + 1e-4f)
                 {
                     Step(co);
                 }
             }
-            SendAll("LateUpdate");
             // Nothing is drawn, but a renderer that shows gets OnBecameVisible once, until it is hidden again.
             foreach (Renderer r in AllObjects().SelectMany(go => go.components).OfType<Renderer>().ToList())
             {
@@ -245,11 +243,7 @@ namespace UnityEngine
             }
             try
             {
-                object result = method.Invoke(mb, method.GetParameters().Length == 0 ? null : args);
-                if (result is IEnumerator)
-                {
-                    mb.StartCoroutine((IEnumerator)result);
-                }
+                method.Invoke(mb, method.GetParameters().Length == 0 ? null : args);
             }
             catch (TargetInvocationException e)
             {
@@ -310,7 +304,6 @@ namespace UnityEngine
         internal static void Step(Coroutine co)
         {
             co.atEndOfFrame = false;
-            co.waitFor = null;
             bool more = false;
             if (!co.done && co.owner != null && co.owner.gameObject.activeInHierarchy)
             {
@@ -337,11 +330,6 @@ namespace UnityEngine
                 co.resumeAt = Time.time + ((WaitForSeconds)current).seconds;
             }
             co.atEndOfFrame = current is WaitForEndOfFrame;
-            co.waitFor = current as Coroutine;
-            if (current is IEnumerator)
-            {
-                co.waitFor = co.owner.StartCoroutine((IEnumerator)current);
-            }
         }
 
         internal static void ScheduleDestroy(Object obj, float t)
