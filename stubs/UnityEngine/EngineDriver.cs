@@ -197,7 +197,7 @@ namespace UnityEngine
 
         static void SendAll(string message, params object[] args)
         {
-            bool update = message.EndsWith("Update");
+            bool update = message == "Update";
             foreach (MonoBehaviour mb in behaviours.ToList())
             {
                 if (mb.live && (mb.started || !update))
