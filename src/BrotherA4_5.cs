@@ -56,12 +56,12 @@ public class BrotherA4_5 : Item
         Vector3 newPos = transform.position + deltaPos;
         newPos.z = m_StartPos.z;
 
-        if (LeanTween.isTweening(gameObject))
+        if (LeanTween.isTweening(m_MoveId))
         {
-            LeanTween.cancel(gameObject);
+            LeanTween.cancel(m_MoveId);
         }
 
-        LeanTween.move(gameObject, newPos, 0.01f);
+        m_MoveId = LeanTween.move(gameObject, newPos, 0.01f).id;
     }
 
     private void OnMouseUp()

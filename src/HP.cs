@@ -32,7 +32,11 @@ public class HP : Item
 
     public void MinusPoints(int v = 1 )
     {
-        points -= v;
+        if (points <= 0)
+        {
+            return;
+        }
+        points = Mathf.Max(points - v, 0);
         UpdateHearts();
 
         if (points <= 0)

@@ -186,6 +186,8 @@ public class HeroStandA : Item
         transform.Find("herowalkingD_2").gameObject.SetActive(false);
 
         transform.Find("hero_fail").gameObject.SetActive(false);
+        transform.Find("hero_fail_letter").gameObject.SetActive(false);
+        transform.Find("hero_fail_flower").gameObject.SetActive(false);
         transform.Find("hero_success").gameObject.SetActive(false);
 
         transform.Find("heroDownUnder").gameObject.SetActive(false);

@@ -52,10 +52,10 @@ public class Macho4_4 : MonoBehaviour
         m_MousePrePos = mousePos;
         Vector3 trust = (transform.position + a);
         trust.z = m_StartPos.z;
-        if (LeanTween.isTweening (gameObject)) {
-            LeanTween.cancel (gameObject);
+        if (LeanTween.isTweening (m_MoveId)) {
+            LeanTween.cancel (m_MoveId);
         }
-        LeanTween.move (gameObject, trust, 0.01f);
+        m_MoveId = LeanTween.move (gameObject, trust, 0.01f).id;
     }
 
     private void OnMouseUp()

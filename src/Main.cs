@@ -533,6 +533,7 @@ public class Main : MonoBehaviour
 		var seq = LeanTween.moveY(prologueText, 2900, 80);
 		prologueScreenAnimationId = seq.id;
 
+		prologueScreen.transform.Find("bg/btn_skip").GetComponent<Button>().onClick.RemoveAllListeners();
 		prologueScreen.transform.Find("bg/btn_skip").GetComponent<Button>().onClick.AddListener(() =>
 		{
 			AudioTap();
@@ -666,7 +667,7 @@ public class Main : MonoBehaviour
 	void HowToScreenHide()
 	{
 		HowToScreenAnimationStop();
-		ScreenUIHide(howtoScreen);
+		ScreenUIHide(howtoScreen, () => Destroy(howtoScreen));
 	}
 
 	/*

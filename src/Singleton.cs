@@ -6,7 +6,7 @@ public class Singleton<T> : MonoBehaviour where T: MonoBehaviour {
     private static bool applicationIsQuitting = false;
 
     /// <summary>
-    /// Once any instance of T is destroyed, this returns null for the rest of the run.
+    /// Once the application quits, this returns null for the rest of the run.
     /// </summary>
     public static T Instance {
         get {
@@ -29,7 +29,7 @@ public class Singleton<T> : MonoBehaviour where T: MonoBehaviour {
         }
     }
     
-    public void OnDestroy () {
+    public void OnApplicationQuit () {
         applicationIsQuitting = true;
     }
 }

@@ -25,10 +25,15 @@ public abstract class SingletonBehaviour<T>: MonoBehaviour
     }
 
     /// <summary>
-    /// Instance is cleared after OnDestroyInternal, so it is still set during cleanup.
+    /// Instance is cleared after OnDestroyInternal, so it is still set during cleanup. A rejected
+    /// second instance neither cleans up nor clears it.
     /// </summary>
     void OnDestroy()
     {
+        if (Instance != this)
+        {
+            return;
+        }
         OnDestroyInternal();
         Instance = null;
     }

@@ -427,8 +427,8 @@ public class ComponentTests : SceneTest
         Assert.False(items[0].activeSelf);
         Assert.Same(items[2], pool.retrieve());
         Assert.Same(items[0], pool.retrieve());
-        Assert.Same(items[0], pool.retrieve());
         Assert.Same(items[1], pool.retrieve());
+        Assert.Same(items[2], pool.retrieve());
 
         GameObject[] own = { new GameObject("inUse"), new GameObject("free") };
         own[1].SetActive(false);
@@ -436,6 +436,9 @@ public class ComponentTests : SceneTest
         untracked.init(own, false);
         Assert.Same(own[1], untracked.retrieve());
         Assert.Null(untracked.retrieve());
+        LeanPool busy = new LeanPool();
+        busy.init(new[] { own[0] });
+        Assert.Null(busy.retrieve());
     }
 
     // Job 31
@@ -477,8 +480,8 @@ public class ComponentTests : SceneTest
     {
     }
 
-    // One in the scene is found; with none one is made, named after the type and kept across scene
-    // loads; once one is destroyed no more are made.
+    // One in the scene is found, and once its scene is gone another is made; with none one is made,
+    // named after the type and kept across scene loads; once the application quits no more are made.
     static void FindOrMake<TFound, TMade>(Func<TFound> found, Func<TMade> made) where TFound : MonoBehaviour where TMade : MonoBehaviour
     {
         TFound placed = new GameObject("placed").AddComponent<TFound>();
@@ -489,8 +492,8 @@ public class ComponentTests : SceneTest
         EngineDriver.LoadScene("Empty");
         Assert.True(placed == null);
         Assert.True(first != null);
-        UnityEngine.Object.Destroy(first.gameObject);
-        Frame();
+        Assert.NotNull(found());
+        EngineDriver.Quit();
         Assert.Null(made());
     }
 

@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace DentedPixel {
 	/// <summary>
@@ -57,10 +58,10 @@ namespace DentedPixel {
 		*	@param  {GameObject} go the game object that you are done with
 		**/
 		public void giveup ( GameObject go ){
-			// Deactivating makes the slot available to retrieve again.
+			// Deactivating makes the slot available to retrieve again; a free item is no longer tracked.
 			go.SetActive( false );
 			if(oldestItems != null)
-				oldestItems.Enqueue( go );
+				oldestItems = new Queue<GameObject>( oldestItems.Where( item => item != go ) );
 		}
 
 		/** 
@@ -87,12 +88,12 @@ namespace DentedPixel {
 
 			// With no free slot, the oldest tracked item is returned while still active. It is
 			// requeued at the back.
-			if(oldestItems != null) {
+			if(oldestItems != null && oldestItems.Count > 0) {
 				GameObject go = oldestItems.Dequeue();
 				oldestItems.Enqueue( go );
 				return go;
 			}
-			// Without tracking, a full pool gives null.
+			// Without tracking, or with no tracked item in play, a full pool gives null.
 			return null;
 		}
 

@@ -54,8 +54,11 @@ namespace Notification
                 foreach (var l in list_)
                 {
                     // The casts drop fractions and TimeSpan carries overflow, so day 1.5 with
-                    // minutes 90 gives one day, one hour and thirty minutes.
-                    var time_ = new TimeSpan((int)l.day, (int)l.hours, (int)l.minutes, (int)l.seconds);
+                    // minutes 90 gives one day, one hour and thirty minutes. Years and months count
+                    // from now.
+                    var now = DateTime.Now;
+                    var time_ = now.AddYears(l.years).AddMonths(l.months) - now
+                        + new TimeSpan((int)l.day, (int)l.hours, (int)l.minutes, (int)l.seconds, (int)l.milliseconds);
                     SetNotification(list.IndexOf(l), l.msg, time_);
                 }
             }

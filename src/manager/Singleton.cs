@@ -9,8 +9,8 @@ namespace manager
         {
             get
             {
-                // Once any instance is destroyed, Instance returns null for the rest of the run,
-                // so nothing is created during shutdown.
+                // Once the application quits, Instance returns null, so nothing is created during
+                // shutdown.
                 if (applicationIsQuitting)
                 {
                     return null;
@@ -32,7 +32,7 @@ namespace manager
         }
 
         static bool applicationIsQuitting;
-        public void OnDestroy()
+        public void OnApplicationQuit()
         {
             applicationIsQuitting = true;
         }
