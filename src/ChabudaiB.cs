@@ -24,14 +24,14 @@ public class ChabudaiB : Item
         {
             if(GetComponent<SpriteRenderer>().enabled == true)
             {
-                (transform.Find("macho") as Transform).gameObject.SetActive(true);
+                transform.Find("macho").gameObject.SetActive(true);
             }
         }
         else if(item.id == 64)
         {
             if(GetComponent<SpriteRenderer>().enabled == true)
             {
-                (transform.Find("brother") as Transform).gameObject.SetActive(true);
+                transform.Find("brother").gameObject.SetActive(true);
             }
         }
     } 

@@ -44,8 +44,8 @@ public class ClockA : Item
         // plays.
         if(clockB.active)
         {
-            (clockB.transform.Find("dove_clock") as Transform).gameObject.SetActive(true);
-            (transform.Find("watch") as Transform).gameObject.SetActive(true);
+            clockB.transform.Find("dove_clock").gameObject.SetActive(true);
+            transform.Find("watch").gameObject.SetActive(true);
         }
         else
         {

@@ -14,7 +14,7 @@ public class Cosmetics : Item
         }
         if(item.id == 65)
         {
-            (transform.Find("NerdA") as Transform).gameObject.SetActive(true);
+            transform.Find("NerdA").gameObject.SetActive(true);
             // NerdA shows at 0 s, NerdB replaces it at 0.5 s, and NerdB hides at 1.5 s.
             Invoke("EnableNerdB", 0.5f);
             Invoke("DisableNerdAB", 1.5f);
@@ -23,12 +23,12 @@ public class Cosmetics : Item
 
     private void EnableNerdB()
     {
-        (transform.Find("NerdB") as Transform).gameObject.SetActive(true);
-        (transform.Find("NerdA") as Transform).gameObject.SetActive(false);
+        transform.Find("NerdB").gameObject.SetActive(true);
+        transform.Find("NerdA").gameObject.SetActive(false);
     }
 
     private void DisableNerdAB()
     {
-        (transform.Find("NerdB") as Transform).gameObject.SetActive(false);    
+        transform.Find("NerdB").gameObject.SetActive(false);    
     }
 }

@@ -28,7 +28,7 @@ public class Crowd : Item
         if(GetComponent<SpriteRenderer>().enabled)
         {
             GetComponent<SpriteRenderer>().enabled = false;
-            (transform.Find("crowdB") as Transform).gameObject.SetActive(true);
+            transform.Find("crowdB").gameObject.SetActive(true);
         }
     }
 
@@ -38,8 +38,8 @@ public class Crowd : Item
         {
             GetComponent<SpriteRenderer>().enabled = false;
         }
-        (transform.Find("crowdB") as Transform).gameObject.SetActive(false);
-        (transform.Find("crowdC") as Transform).gameObject.SetActive(true);            
+        transform.Find("crowdB").gameObject.SetActive(false);
+        transform.Find("crowdC").gameObject.SetActive(true);            
         // Game over at 0.8 s; Recover restores the state 1.2 s later.
         Invoke("GameOver",0.8f);
     }
@@ -52,16 +52,16 @@ public class Crowd : Item
 
     private void Recover()
     {
-        (transform.Find("crowdC") as Transform).gameObject.SetActive(false);
+        transform.Find("crowdC").gameObject.SetActive(false);
         if(bFlag)
         {
             GetComponent<SpriteRenderer>().enabled = false;
-            (transform.Find("crowdB") as Transform).gameObject.SetActive(true);            
+            transform.Find("crowdB").gameObject.SetActive(true);            
         }
         else
         {
             GetComponent<SpriteRenderer>().enabled = true;
-            (transform.Find("crowdB") as Transform).gameObject.SetActive(false);            
+            transform.Find("crowdB").gameObject.SetActive(false);            
         }
     }
 }

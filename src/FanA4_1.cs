@@ -16,7 +16,7 @@ public class FanA4_1 : Item
             return;
         }
         HideSprite(true);
-        (transform.Find("fanB") as Transform).gameObject.SetActive(true);
+        transform.Find("fanB").gameObject.SetActive(true);
         brother.SetFan();
     }
 }

@@ -9,7 +9,7 @@ public class FavoriteA : Item
     /// </summary>
     public void WalkAnimation(float dur = 1.0f)
     {
-        GameObject go = transform.Find("favoriteB").gameObject as GameObject;
+        GameObject go = transform.Find("favoriteB").gameObject;
         float t = dur / 4.0f;
 
         LTSeq seq = LeanTween.sequence();
