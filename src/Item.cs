@@ -63,12 +63,12 @@ public class Item : MonoBehaviour
 		[SerializeField]
 		private ItemContainer counterSpriteContainer;
 
-	[SerializeField][SpaceAttribute(5)]
+	[SerializeField][Space(5)]
 	private Rect targetRect2;
 		[SerializeField]
 		private Item targetItem2;
 
-	[SerializeField][SpaceAttribute(5)]
+	[SerializeField][Space(5)]
 	private Rect targetRect3;
 		[SerializeField]
 		private Item targetItem3;

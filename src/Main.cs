@@ -779,7 +779,7 @@ public class Main : MonoBehaviour
 		frame.localPosition = pos;
 		for (int i = 1; i < 5; i++)
 		{
-			UnityEngine.UI.Button btn = stageScreen.transform.Find(string.Concat("bg/frame/stage_frame/stage", i)).GetComponent<Button>();
+			Button btn = stageScreen.transform.Find("bg/frame/stage_frame/stage" + i).GetComponent<Button>();
 			btn.onClick.RemoveAllListeners();
 
 			int stageNumber = i;
@@ -813,7 +813,7 @@ public class Main : MonoBehaviour
 			var img = stageScreen.transform.Find("bg/frame/item_frame/item" + j + "/item_icon").GetComponent<Image>();
 			img.sprite = StageManager.Instance.GetIcon(stageNumber, sectionNumber);
 
-			UnityEngine.UI.Button btn = stageScreen.transform.Find("bg/frame/item_frame/item" + j).GetComponent<Button>();
+			Button btn = stageScreen.transform.Find("bg/frame/item_frame/item" + j).GetComponent<Button>();
 			bool unlock = StageManager.GetInstance().GetStatus(stageNumber, sectionNumber) >= StageManager.Status.Playable;
 			btn.transform.Find("lock").gameObject.SetActive(unlock == false);
 			btn.onClick.RemoveAllListeners();
