@@ -10,7 +10,6 @@ public class Carpet : Item
     {   
         GetComponent<SpriteRenderer>().enabled = false;
         transform.Find("MagicSquare").gameObject.SetActive(true);
-        GameObject shoes = transform.Find("MagicSquare/shoesB").gameObject;
     }
     
 }

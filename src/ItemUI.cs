@@ -30,8 +30,7 @@ public class ItemUI : MonoBehaviour
 
     private Vector3 GetWorldPos(Vector3 screenPos)
     {
-        var trust = Camera.main.ScreenToWorldPoint(screenPos);
-        return trust;
+        return Camera.main.ScreenToWorldPoint(screenPos);
     }
 
     private void OnMouseDown()
@@ -45,22 +44,21 @@ public class ItemUI : MonoBehaviour
     private void OnMouseDrag()
     {
         Vector3 mousePos = GetMousePos ();
-        Vector3 a = mousePos - m_MousePrePos;
+        Vector3 deltaPos = mousePos - m_MousePrePos;
 
         m_MousePrePos = mousePos;
-        Vector3 trust = (transform.position + a);
-        trust.z = m_StartPos.z;
+        Vector3 newPos = transform.position + deltaPos;
+        newPos.z = m_StartPos.z;
         if (LeanTween.isTweening (gameObject)) {
             LeanTween.cancel (gameObject);
         }
-        LeanTween.move (gameObject, trust, 0.01f);
+        LeanTween.move (gameObject, newPos, 0.01f);
     }
 
     private void OnMouseUp()
     {
         bool used = false;
         if (item != null) {
-            var rect = item.GetTargetRect ();
             if (item.GetTargetRect().Contains(transform.position) &&
                 item.GetPositionInStage() == StageManager.GetInstance().GetStagePosition()) {
                 if (item.GetTargetItem () != null && item.GetTargetItem ().isActiveAndEnabled) {
@@ -76,7 +74,6 @@ public class ItemUI : MonoBehaviour
         }
 
         if (!used && item != null) {
-            var rect = item.GetTargetRect2 ();
             if (item.GetTargetRect2 ().Contains (transform.position) &&
                 item.GetPositionInStage2 () == StageManager.GetInstance ().GetStagePosition ()) {
                 if (item.GetTargetItem2 () != null && item.GetTargetItem2 ().isActiveAndEnabled) {
@@ -91,7 +88,6 @@ public class ItemUI : MonoBehaviour
         }
 
         if (!used && item != null) {
-            var rect = item.GetTargetRect3 ();
             if (item.GetTargetRect3 ().Contains (transform.position) &&
                 item.GetPositionInStage3 () == StageManager.GetInstance ().GetStagePosition ()) {
                 if (item.GetTargetItem3 () != null && item.GetTargetItem3 ().isActiveAndEnabled) {

@@ -33,8 +33,7 @@ public class Macho4_4 : MonoBehaviour
 
     private Vector3 GetWorldPos(Vector3 screenPos)
     {
-        var trust = Camera.main.ScreenToWorldPoint(screenPos);
-        return trust;
+        return Camera.main.ScreenToWorldPoint(screenPos);
     }
 
     private void OnMouseDown()
@@ -47,15 +46,15 @@ public class Macho4_4 : MonoBehaviour
     private void OnMouseDrag()
     {
         Vector3 mousePos = GetMousePos ();
-        Vector3 a = mousePos - m_MousePrePos;
+        Vector3 deltaPos = mousePos - m_MousePrePos;
 
         m_MousePrePos = mousePos;
-        Vector3 trust = (transform.position + a);
-        trust.z = m_StartPos.z;
+        Vector3 newPos = transform.position + deltaPos;
+        newPos.z = m_StartPos.z;
         if (LeanTween.isTweening (m_MoveId)) {
             LeanTween.cancel (m_MoveId);
         }
-        m_MoveId = LeanTween.move (gameObject, trust, 0.01f).id;
+        m_MoveId = LeanTween.move (gameObject, newPos, 0.01f).id;
     }
 
     private void OnMouseUp()

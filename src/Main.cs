@@ -517,7 +517,6 @@ public class Main : MonoBehaviour
 		PrologueScreenAnimation(action);
 
 		LeanTween.alpha(prologueScreen.transform.Find("bg/bg_msg").GetComponent<Image>().GetComponent<RectTransform>(), 0, 0);
-		RectTransform prologueText = prologueScreen.transform.Find("bg/bg_msg/txt_msg").GetComponent<RectTransform>();
 	}
 
 	void PrologueScreenAnimation(UnityAction action)
@@ -586,7 +585,6 @@ public class Main : MonoBehaviour
 		});
 		defaultPenPos = howtoScreen.transform.Find("bg/frame/pen").position;
 		defaultCushionPos = howtoScreen.transform.Find("bg/frame/cushion").position;
-		var cushionRT = howtoScreen.transform.Find("bg/frame/cushion").GetComponent<RectTransform>();
 	}
 
 	void HowToScreenShow()
@@ -1340,8 +1338,7 @@ public class Main : MonoBehaviour
 
 		if (StageManager.GetInstance().GetStatus(currentStageNumber, currentSectionNumber) == StageManager.Status.Clear)
 		{
-			bool load = true;
-			GameClear(load);
+			GameClear(true);
 		}
 
 		ScreenUIHide(clear2Screen);
@@ -1681,7 +1678,6 @@ public class Main : MonoBehaviour
 		}
 		reviewScreen.SetActive(true);
 		LTSeq seq = LeanTween.sequence(true);
-		var posY = reviewScreenFrame.gameObject.transform.position;
 		seq.append(LeanTween.moveY(reviewScreenFrame.GetComponent<RectTransform>(), -Screen.height, 0));
 		seq.append(() =>
 		{
@@ -1765,7 +1761,6 @@ public class Main : MonoBehaviour
 		ExUtils.DebugYellow("ShareScreenShow");
 		shareScreen.SetActive(true);
 		LTSeq seq = LeanTween.sequence(true);
-		var posY = shareScreenFrame.gameObject.transform.position;
 		seq.append(LeanTween.moveY(shareScreenFrame.GetComponent<RectTransform>(), -Screen.height, 0));
 		seq.append(() =>
 		{

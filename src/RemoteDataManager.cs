@@ -41,12 +41,10 @@ public class RemoteDataManager : SingletonBehaviour<RemoteDataManager>
     }
 
     public Status GetStatus() {
-        var st = remoteData.Status;
         return remoteData.StatusAndroid;
     }
 
     public Trap[] GetTrap() {
-        var trap = remoteData.Trap;
         return remoteData.TrapAndroid;
     }
 
@@ -86,7 +84,6 @@ public class RemoteDataManager : SingletonBehaviour<RemoteDataManager>
 	}
 
     public static string StreamingAssetPath() {
-        string asset = Application.streamingAssetsPath;
         return Application.persistentDataPath + "/res";
     }
 

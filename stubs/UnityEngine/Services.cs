@@ -92,7 +92,6 @@ namespace UnityEngine
     public static class Application
     {
         public static string productName { get { return "Game"; } }
-        public static string streamingAssetsPath { get { return Path.Combine(AppContext.BaseDirectory, "StreamingAssets"); } }
 
         // Settable here so a host or a test can keep its saved data apart.
         public static string persistentDataPath { get; set; } =
