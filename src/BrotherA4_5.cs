@@ -27,7 +27,7 @@ public class BrotherA4_5 : Item
     {
         renderer = GetComponent<SpriteRenderer>();
         m_StartPos = transform.position;
-        m_StartPos.x -= 5.6f;
+        m_StartPos.x -= StageBase.sideMove;
         m_Scale = transform.localScale;
     }
 

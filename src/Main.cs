@@ -192,7 +192,7 @@ public class Main : MonoBehaviour
 	{
 		ExUtils.DebugCyan("CountUpStage");
 		currentStageNumber++;
-		if (currentStageNumber > 4)
+		if (currentStageNumber > Const.MaxStageNumber)
 		{
 			currentStageNumber = 1;
 		}
