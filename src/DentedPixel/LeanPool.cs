@@ -9,7 +9,7 @@ namespace DentedPixel {
 	/// </summary>
 	public class LeanPool{
 		GameObject[] array;
-		/** This determines if [eive]init[/eive] functions should track retrieve GameObjects. This is needed for [eive]enqueue[/eive]. */
+		/** This determines if init functions should track retrieve GameObjects. This is needed for enqueue. */
 		Queue<GameObject> oldestItems;
 		/** The oldest retrieved tracked GameObjects might not be as accurate if you have additional retrieve logic that does not handle the tracking */
 		int retrieveIndex = -1;
@@ -21,7 +21,7 @@ namespace DentedPixel {
 		*	@param {GameObject} prefab these are copies of the prefab
 		*   @param {int} count number in the pool
 		*   @param {Transform} [parent] optional parent
-		*   @param {bool} [retrieveOldestItems=true] determines if you are also storing the oldest retrieved items. Used for the [eive]enqueue[/eive] function.
+		*   @param {bool} [retrieveOldestItems=true] determines if you are also storing the oldest retrieved items. Used for the enqueue function.
 		*   @return {GameObject[]} returns the array of prefabs
 		**/
 		public GameObject[] init ( GameObject prefab, int count, Transform parent = null, bool retrieveOldestItems = true ){
@@ -42,7 +42,7 @@ namespace DentedPixel {
 		*
 		*	@method public void init (GameObject[] array, bool retrieveOldestItems )
 		*	@param  {GameObject[]} array array of GameObjects for the pool
-		*   @param {bool} [retrieveOldestItems=true] determines if you are also storing the oldest retrieved items. Used for the [eive]enqueue[/eive] function.
+		*   @param {bool} [retrieveOldestItems=true] determines if you are also storing the oldest retrieved items. Used for the enqueue function.
 		**/
 		public void init ( GameObject[] array, bool retrieveOldestItems = true ){
 			// Objects already active in the given array count as in use.
