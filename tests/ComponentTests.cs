@@ -11,7 +11,7 @@ using Xunit;
 using SoundType = AudioController.SoundType;
 using TapticPlugin;
 
-// Jobs 21-33: components that no screen of this commit shows, each built from just what it looks up.
+// Components that no screen shows, each built from just what it looks up.
 public class ComponentTests : SceneTest
 {
     // An inactive UI object with an Image and the component T, its fields set, then activated.
@@ -54,7 +54,6 @@ public class ComponentTests : SceneTest
         }
     }
 
-    // Job 21
     [Fact]
     public void AudioControllerPlaysThroughAPoolThatGrowsAndSwitches()
     {
@@ -97,7 +96,7 @@ public class ComponentTests : SceneTest
         Assert.Equal(-40f, db);
     }
 
-    // Job 22: each button starts from its saved tag (off), then Switch turns it on.
+    // Each button starts from its saved tag (off), then Switch turns it on.
     [Fact]
     public void SoundAndVibrationButtonsFollowTheirSavedTagsAndSwitch()
     {
@@ -130,7 +129,6 @@ public class ComponentTests : SceneTest
         Assert.True(TapticManager.isVibrateOn);
     }
 
-    // Job 23
     [Fact]
     public void RemoteDataGivesTheAndroidEntriesAndSavesTheMessages()
     {
@@ -172,7 +170,6 @@ public class ComponentTests : SceneTest
             + (On(cell, "Thumbnail/next") ? " next" : "") + (On(cell, "Thumbnail/checked") ? " checked" : "");
     }
 
-    // Job 24
     [Fact]
     public void CellStageShowsThumbnailNameAndState()
     {
@@ -182,7 +179,6 @@ public class ComponentTests : SceneTest
         Assert.Equal("stage_003 03_--- gray", Look(Cell(3, StageData.StageState.Lock)));
     }
 
-    // Job 25
     [Fact]
     public void ConfirmPopupSlidesUpCallsBackAndSlidesOut()
     {
@@ -218,7 +214,6 @@ public class ComponentTests : SceneTest
         Assert.False(popup.activeSelf);
     }
 
-    // Job 26
     [Fact]
     public void TrolControlAnimatesMovesAndTurnsWithTheKeys()
     {
@@ -249,7 +244,6 @@ public class ComponentTests : SceneTest
         Assert.Equal(30f, troll.transform.rotation.eulerAngles.y, 1);
     }
 
-    // Job 27
     [Fact]
     public void CamerasScaleTheirFieldOfViewToTheScreen()
     {
@@ -295,7 +289,6 @@ public class ComponentTests : SceneTest
         return go.transform;
     }
 
-    // Job 28
     [Fact]
     public void UIAdjustPicksOffsetAndScaleByAspect()
     {
@@ -316,7 +309,7 @@ public class ComponentTests : SceneTest
         return sprite == null ? null : sprite.name;
     }
 
-    // Job 29: BackgroundEffect plays its frames every second, StageNextEffect every half second,
+    // BackgroundEffect plays its frames every second, StageNextEffect every half second,
     // ClearAnimationLeft once after half a second; ClearAnimation shows the first frame, plays the rest
     // after its delay, and the hidden kind appears just before and is gone after.
     [Fact]
@@ -351,7 +344,7 @@ public class ComponentTests : SceneTest
         return z > 180f ? z - 360f : z;
     }
 
-    // Job 29: the review badge rocks 10 degrees and back, the sound button bobs up and back, the
+    // The review badge rocks 10 degrees and back, the sound button bobs up and back, the
     // title turns half round every 10 frames.
     [Fact]
     public void TopAnimationsRockBobAndTurn()
@@ -379,7 +372,7 @@ public class ComponentTests : SceneTest
         Assert.Equal(0f, turns[21], 3);
     }
 
-    // Job 29: CheckTopContinue picks its sprite; HideItem shows the shown or hidden image of its sprite.
+    // CheckTopContinue picks its sprite; HideItem shows the shown or hidden image of its sprite.
     [Fact]
     public void ContinueButtonAndHideItemShowTheRightImage()
     {
@@ -408,7 +401,6 @@ public class ComponentTests : SceneTest
         Assert.Equal("", look());
     }
 
-    // Job 30
     [Fact]
     public void LeanPoolHandsOutFreeObjectsRoundRobin()
     {
@@ -441,7 +433,6 @@ public class ComponentTests : SceneTest
         Assert.Null(busy.retrieve());
     }
 
-    // Job 31
     [Fact]
     public void ExUtilsKillsAndFlips()
     {
@@ -497,7 +488,6 @@ public class ComponentTests : SceneTest
         Assert.Null(made());
     }
 
-    // Job 32
     [Fact]
     public void SingletonsFindOrMakeTheirOneInstance()
     {
@@ -517,7 +507,7 @@ public class ComponentTests : SceneTest
         Assert.Equal("destroy first", OnlyOne.Calls.Last());
     }
 
-    // Job 33: lit objects are collected at their start, others when first seen, each once.
+    // Lit objects are collected at their start, others when first seen, each once.
     [Fact]
     public void PrefabHelperCollectsLitAndVisibleObjects()
     {

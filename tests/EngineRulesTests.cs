@@ -5,8 +5,8 @@ using Xunit;
 // The drop rule the section puzzles rest on.
 public class EngineRulesTests : SceneTest
 {
-    // Job 13: dropped on its rect 2 or 3 on the matching side, an item runs the matching NextOwnAction
-    // and target NextAction and stays (rect 1, which uses it up, is job 13's own test); on the wrong side it goes back.
+    // Dropped on its rect 2 or 3 on the matching side, an item runs the matching NextOwnAction
+    // and target NextAction and stays (rect 1, which uses it up, is tested through the host); on the wrong side it goes back.
     [Fact]
     public void ADroppedItemActsOnTheRectAndSideItFalls()
     {

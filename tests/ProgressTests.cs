@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The rules jobs 9-15 rest on: progress and unlocking, the stage select's locks, the inventory's
+// Progress and unlocking, the stage select's locks, the inventory's
 // limits and gates, and the play screen's side buttons.
 public class ProgressTests : EngineTest
 {

@@ -154,7 +154,7 @@ public abstract class SceneTest : EngineTest
 
 public class PuzzleTests : SceneTest
 {
-    // Job 18: HideAndGetItem fades the item out; Cane reveals the lamp; TowelRight goes in without the item screen.
+    // HideAndGetItem fades the item out; Cane reveals the lamp; TowelRight goes in without the item screen.
     [Fact]
     public void TappingAnItemPicksItUpAsItsKindDoes()
     {
@@ -180,7 +180,7 @@ public class PuzzleTests : SceneTest
         Assert.Equal(new Item[] { phone, cane, towel }, Inventory);
     }
 
-    // Job 18: a trap plays, calls GameOver and recovers (on its own root, so the reload leaves it).
+    // A trap plays, calls GameOver and recovers (on its own root, so the reload leaves it).
     [Fact]
     public void ATrapPlaysThenTheGameIsOverAndTheTrapRecovers()
     {
@@ -202,7 +202,7 @@ public class PuzzleTests : SceneTest
         Assert.False(On(clock, "punch"));
     }
 
-    // Job 18: FanA pans the room left as the window swaps and the brother walks in; VaseA pans it
+    // FanA pans the room left as the window swaps and the brother walks in; VaseA pans it
     // right, tips over and ends the game.
     [Fact]
     public void FanAndVasePanTheRoom()
@@ -239,7 +239,7 @@ public class PuzzleTests : SceneTest
         Assert.Equal(0f, Section().localPosition.x);
     }
 
-    // Job 19: three weights make the barbell; the table takes its legs one by one (B_2, B_3, B),
+    // Three weights make the barbell; the table takes its legs one by one (B_2, B_3, B),
     // a leg found before the table waiting for it.
     [Fact]
     public void PartsPickedUpCombineInTheInventory()
@@ -285,7 +285,7 @@ public class PuzzleTests : SceneTest
         Assert.Equal(new Item[] { barBell, tables[3] }, Inventory);
     }
 
-    // Job 19: the screw holds only after the dove; with both the clock opens and shows the watch.
+    // The screw holds only after the dove; with both the clock opens and shows the watch.
     [Fact]
     public void DoveThenScrewOnTheClockRevealTheWatch()
     {
@@ -316,7 +316,7 @@ public class PuzzleTests : SceneTest
         Assert.True(On(clock, "watch"));
     }
 
-    // Job 19: the bathtub opens once both the pajamas and the towel are in place.
+    // The bathtub opens once both the pajamas and the towel are in place.
     [Fact]
     public void BathtubOpensWithPajamasAndTowelIn()
     {
@@ -351,7 +351,7 @@ public class PuzzleTests : SceneTest
         Assert.Empty(Inventory);
     }
 
-    // Job 19: each piece the brother wears shows; with hat, cape and cane the shoes can be taken.
+    // Each piece the brother wears shows; with hat, cape and cane the shoes can be taken.
     [Fact]
     public void TheBrotherWearsHatCapeAndCaneThenTheShoesCanBeTaken()
     {
@@ -386,7 +386,7 @@ public class PuzzleTests : SceneTest
         Assert.Equal(new Item[] { shoes }, Inventory);
     }
 
-    // Jobs 18, 19: the hero wears the flower (and letter); GO walks him left, panning the room; with
+    // The hero wears the flower (and letter); GO walks him left, panning the room; with
     // both he wins, with the flower alone the game is over.
     [Theory]
     [InlineData(true)]
@@ -430,7 +430,7 @@ public class PuzzleTests : SceneTest
         Assert.Equal(!letterToo, Shown("missScreen"));
     }
 
-    // Job 19: each hit takes a heart; at none the game is over and they refill (own root, as above).
+    // Each hit takes a heart; at none the game is over and they refill (own root, as above).
     [Fact]
     public void HeartsRunOutThenTheGameIsOverAndTheyRefill()
     {
@@ -464,7 +464,7 @@ public class PuzzleTests : SceneTest
         Assert.False(On(hp, "skull"));
     }
 
-    // Job 19: the suit turns the crowd to B; only then do the cosmetics take the nerd, who comes back
+    // The suit turns the crowd to B; only then do the cosmetics take the nerd, who comes back
     // as NerdB; NerdB's own item shows him.
     [Fact]
     public void CrowdCosmeticsAndNerds()
@@ -508,7 +508,7 @@ public class PuzzleTests : SceneTest
         Assert.Empty(Inventory);
     }
 
-    // Job 19: item 48 brings callout B, the fan callout C, then item 49 clears; without the fan it
+    // Item 48 brings callout B, the fan callout C, then item 49 clears; without the fan it
     // ends the game.
     [Theory]
     [InlineData(true)]
@@ -548,7 +548,7 @@ public class PuzzleTests : SceneTest
         Assert.Empty(Inventory);
     }
 
-    // Job 20: dragged to the flower shop the brother changes, the flower turns him back, and dragged
+    // Dragged to the flower shop the brother changes, the flower turns him back, and dragged
     // to the fast food he ends the game; the macho changes into the suit, and only suited does he turn
     // the crowd. Each goes back to where he stood.
     [Fact]

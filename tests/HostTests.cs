@@ -8,7 +8,7 @@ using Notification;
 using UnityEngine;
 using Xunit;
 
-// Helpers for driving the host's scene, shared by HostJobsTests and ProgressTests.
+// Helpers for driving the host's scene, shared by HostTests and ProgressTests.
 static class Drive
 {
     /// <summary>The "screen NAME..." line of a printed screen, or null when that screen is not shown.</summary>
@@ -66,10 +66,10 @@ static class Drive
     }
 }
 
-public class HostJobsTests : EngineTest
+public class HostTests : EngineTest
 {
     [Fact]
-    public void Job01_StartShowsTopOverPlayScreenAndReadsSavedSection()
+    public void StartShowsTopOverPlayScreenAndReadsSavedSection()
     {
         string text = Commands.Start();
         Assert.Contains("== Stage1_1, view centre\n", text);
@@ -88,7 +88,7 @@ public class HostJobsTests : EngineTest
     }
 
     [Fact]
-    public void Job02_StartFadesTopAndShowsTheSectionsTool()
+    public void StartFadesTopAndShowsTheSectionsTool()
     {
         Commands.Start();
         string text = Commands.Run("tap topScreen/bg/btn_start");
@@ -100,7 +100,7 @@ public class HostJobsTests : EngineTest
     }
 
     [Fact]
-    public void Job03_OpeningScrollsWithBgmUntilSkippedOrSixtySeconds()
+    public void OpeningScrollsWithBgmUntilSkippedOrSixtySeconds()
     {
         const string silence = "\nsound: MasterVolume 0 dB, nothing playing\n";
         Commands.Start();
@@ -123,7 +123,7 @@ public class HostJobsTests : EngineTest
     }
 
     [Fact]
-    public void Job04_HowToIsMadeFromItsPrefabAnimatesAndHides()
+    public void HowToIsMadeFromItsPrefabAnimatesAndHides()
     {
         Commands.Start();
         string text = Commands.Run("tap btn_howto");
@@ -143,7 +143,7 @@ public class HostJobsTests : EngineTest
     }
 
     [Fact]
-    public void Job05_ShareWritesTheScreenshotAndSharesTopMessage()
+    public void ShareWritesTheScreenshotAndSharesTopMessage()
     {
         Commands.Start();
         string text = Commands.Run("tap btn_share");
@@ -154,14 +154,14 @@ public class HostJobsTests : EngineTest
     }
 
     [Fact]
-    public void Job06_InfoOpensTheStudioUrl()
+    public void InfoOpensTheStudioUrl()
     {
         Commands.Start();
         Assert.Contains("[open url] http://www.studio.example/yxys2019123.html\n", Commands.Run("tap btn_info"));
     }
 
     [Fact]
-    public void Job07_SoundSwitchSetsMasterVolumeSavesAndRestores()
+    public void SoundSwitchSetsMasterVolumeSavesAndRestores()
     {
         Assert.Contains("\nsound: MasterVolume 0 dB,", Commands.Start());
         string text = Commands.Run("tap btn_sound_on");
@@ -177,7 +177,7 @@ public class HostJobsTests : EngineTest
     }
 
     [Fact]
-    public void Job08_HiddenDebugModeOpensStagesAndClearsData()
+    public void HiddenDebugModeOpensStagesAndClearsData()
     {
         Commands.Start();
         Main first = Main.Instance;
@@ -204,7 +204,7 @@ public class HostJobsTests : EngineTest
 
     // The stage list and, one slide right, the section list: only what the slide brings on screen is seen.
     [Fact]
-    public void Job09_StageSelectOpensOnlyUnlockedStagesAndSections()
+    public void StageSelectOpensOnlyUnlockedStagesAndSections()
     {
         Commands.Start();
         Assert.Equal("cannot tap Main/Canvas/playScreen/frame/header/btn_stage: under topScreen\n", Commands.Run("tap btn_stage"));
@@ -239,7 +239,7 @@ public class HostJobsTests : EngineTest
     }
 
     [Fact]
-    public void Job10_LeftRightPanTheRoom()
+    public void LeftRightPanTheRoom()
     {
         Drive.Play();
         string text = Commands.Run("tap btn_right");
@@ -252,7 +252,7 @@ public class HostJobsTests : EngineTest
     }
 
     [Fact]
-    public void Job11_ItemButtonShowsTheCurrentTool()
+    public void ItemButtonShowsTheCurrentTool()
     {
         PlayerPrefs.SetInt("StageCurrentStageTag", 2);
         PlayerPrefs.SetInt("StageCurrentSectionTag", 3);
@@ -261,7 +261,7 @@ public class HostJobsTests : EngineTest
     }
 
     [Fact]
-    public void Job12_TappedItemGoesToInventoryUnlessFull()
+    public void TappedItemGoesToInventoryUnlessFull()
     {
         Drive.Play();
         Commands.Run("tap btn_right");
@@ -282,7 +282,7 @@ public class HostJobsTests : EngineTest
     }
 
     [Fact]
-    public void Job13_DragUsesAnItemOnlyOnItsTargetAndSide()
+    public void DragUsesAnItemOnlyOnItsTargetAndSide()
     {
         Drive.Play();
         Drive.Run("tap btn_right", "tap Stage1_1(Clone)/cushion", "tap itemScreen/frame/btn_ok", "tap btn_left");
@@ -305,7 +305,7 @@ public class HostJobsTests : EngineTest
     }
 
     [Fact]
-    public void Job14_FindingTheToolClearsSavesAndLoadsTheNextSection()
+    public void FindingTheToolClearsSavesAndLoadsTheNextSection()
     {
         Drive.Play();
         string text = Commands.Run("tap Stage1_1(Clone)/pen");
@@ -325,7 +325,7 @@ public class HostJobsTests : EngineTest
     }
 
     [Fact]
-    public void Job15_TrapLosesAfterASecondAndReloadsTheSectionFresh()
+    public void TrapLosesAfterASecondAndReloadsTheSectionFresh()
     {
         Drive.Play();
         GameObject room = Drive.Obj("Stage1_1(Clone)");
@@ -346,7 +346,7 @@ public class HostJobsTests : EngineTest
     }
 
     [Fact]
-    public void Job16_HintAfterRewardedAdShowsTheSectionsHints()
+    public void HintAfterRewardedAdShowsTheSectionsHints()
     {
         Drive.Play();
         string text = Commands.Run("tap btn_hint");
@@ -363,7 +363,7 @@ public class HostJobsTests : EngineTest
     }
 
     [Fact]
-    public void Job17_PauseSchedulesFlaggedNotificationsAndResumeCancels()
+    public void PauseSchedulesFlaggedNotificationsAndResumeCancels()
     {
         Commands.Start();
         PushNotificationModule push = (PushNotificationModule)UnityEngine.Object.FindObjectOfType(typeof(PushNotificationModule));
