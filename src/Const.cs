@@ -29,8 +29,8 @@ public static class Const
     public const string TenjinApiKey = "YOUR_TENJIN_API_KEY";
     public const string IronSourceAppKey = "YOUR_IRONSOURCE_APP_KEY";
     public const int AdInterstitialNotShowStartTime = 60;  // 広告を表示しない時間
-    public const string IronSoreceInterstitialPlacementName = "DefaultInterstitial";
-    public const string IronSoreceRewardedVideoPlacementName = "DefaultRewardedVideo";
+    public const string IronSourceInterstitialPlacementName = "DefaultInterstitial";
+    public const string IronSourceRewardedVideoPlacementName = "DefaultRewardedVideo";
 
     // -- Other Setteings. --
     public const int FreeHintMax = 1; // ヒント広告の上限回数.1日ごと.
